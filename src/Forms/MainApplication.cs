@@ -1,0 +1,1291 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using System.Threading;
+using System.Media;
+using System.IO;
+using IxroRix.MuSor.Framework.Classes;
+using System.Runtime.InteropServices;
+using System.Xml.Linq;
+using IxroRix.MuSor.Framework.Forms;
+using IxroRix.MuSor.Framework.Functions;
+using IxroRix.MuSor.Framework.Properties;
+using NAudio.Wave;
+
+namespace IxroRix.MuSor.Framework.Forms
+{
+    public partial class MainApplication : System.Windows.Forms.Form
+    {
+
+        #region Events
+
+        /// <summary>
+        /// The device is stopped first, so the end-of-track branch in showPlaytime, which acts only
+        /// while the device reports Playing, cannot start another track during shutdown.
+        /// </summary>
+        private void MainApplication_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            try
+            {
+                if (waveOutDevice != null)
+                {
+                    try
+                    {
+                        waveOutDevice.Stop();
+
+                    }
+                    catch
+                    {
+                    }
+                }
+
+                if (_SearchThread != null)
+                {
+                    try
+                    {
+                        _SearchThread.Abort();
+                        _SearchThread = null;
+
+                    }
+                    catch
+                    {
+                    }
+                }
+
+                try
+                {
+                    // A null field throws here, and the empty catch absorbs it.
+                    durationThread.Abort();
+                    durationThread = null;
+
+                }
+                catch
+                {
+                }
+
+
+                try
+                {
+                    loadAddMp3Duration.Abort();
+                    loadAddMp3Duration = null;
+
+                }
+                catch
+                {
+                }
+
+                if (waveOutDevice != null)
+                {
+                    try
+                    {
+                        waveOutDevice.Dispose();
+                        waveOutDevice = null;
+                    }
+                    catch
+                    {
+                    }
+                }
+
+                if (audioFileReader != null)
+                {
+                    try
+                    {
+                        audioFileReader.Dispose();
+                        audioFileReader = null;
+                    }
+                    catch
+                    {
+                    }
+                }
+
+                try
+                {
+                    // Gives the timer loop 500 ms to see the flag before its reference is dropped.
+                    stopshowPlaytime = true;
+                    Thread.Sleep(100);
+                    Thread.Sleep(100);
+                    Thread.Sleep(100);
+                    Thread.Sleep(100);
+                    Thread.Sleep(100);
+                }
+                catch
+                {
+                }
+
+
+                try
+                {
+                    myVisualPlayingThread = null;
+
+                }
+                catch
+                {
+                }
+
+            }
+            catch
+            {
+            }
+            // Ends the process even if a worker thread is still running, because every step above
+            // swallows its own failure.
+            Environment.Exit(0);
+        }
+
+        #endregion
+
+        #region Play  playTrackBefore
+
+        /// <summary>
+        /// Steps back one row, or in shuffle mode returns to the last track in the history. It
+        /// rebuilds the output device and reader for the new row. Each teardown step has its own
+        /// try, so a null device or reader does not skip the steps after it.
+        /// </summary>
+        private void playTrackBefore()
+        {
+            try
+            {
+                try
+                {
+                    waveOutDevice.Stop();
+
+                }
+                catch
+                {
+
+
+                }
+
+                try
+                {
+                    waveOutDevice.Dispose();
+                    waveOutDevice = null;
+
+                }
+                catch
+                {
+
+                }
+                try
+                {
+                    audioFileReader.Dispose();
+                    audioFileReader = null;
+
+                }
+                catch
+                {
+
+                }
+
+                try
+                {
+                    myVisualPlayingThread = null;
+                    stopshowPlaytime = true;
+                }
+                catch
+                {
+                }
+
+
+                waveOutDevice = new NAudio.Wave.WaveOut();
+
+
+                try
+                {
+                    dgvFiles.Rows[_PlayMp3FileIndex].Cells[0].Value = _musicIconImageDontPlaying;
+                    dgvFiles.Rows[_PlayMp3FileIndex].DefaultCellStyle.BackColor = Color.FromArgb(255, 255, 255);
+                    dgvFiles.ClearSelection();
+
+                }
+                catch
+                {
+                }
+
+                // The first row wraps to the last row. With an empty grid this gives -1, the row
+                // access below throws, and the outer catch skips playback.
+                if (_PlayMp3FileIndex > 0)
+                {
+                    _PlayMp3FileIndex -= 1;
+                }
+                else
+                {
+                    _PlayMp3FileIndex = dgvFiles.Rows.Count - 1;
+                }
+
+                // In shuffle mode the history pop replaces the plain step back. If the history is
+                // empty, the step back above stays in effect.
+                if (_isRandom == true)
+                {
+                    try
+                    {
+                        if (_lastPlayedList != null)
+                        {
+                            if (_lastPlayedList.Count > 0)
+                            {
+                                _PlayMp3FileIndex = _lastPlayedList[_lastPlayedList.Count - 1];
+                                _lastPlayedList.RemoveAt(_lastPlayedList.Count - 1);
+                            }
+                        }
+                    }
+                    catch
+                    {
+                    }
+                }
+
+                try
+                {
+                    dgvFiles.Rows[_PlayMp3FileIndex].Cells[0].Value = _musicIconImagePlaying;
+                    dgvFiles.Rows[_PlayMp3FileIndex].Selected = true;
+
+                    try
+                    {
+                        int s = 0;
+                        int h = 0;
+                        int d = 0;
+
+                        h = Convert.ToInt32(dgvFiles.Rows[_PlayMp3FileIndex].Height);
+                        d = Convert.ToInt32(dgvFiles.Height);
+
+                        s = Convert.ToInt32(Math.Round(Convert.ToDecimal(d / h - 2), MidpointRounding.ToEven));
+                        // Centres the playing row. Integer division runs first, so Math.Round has
+                        // nothing left to round. Example: a grid 400 px high with 22 px rows gives
+                        // s = 400 / 22 - 2 = 16. For row 20, 20 - 16 > 0, so the first shown row
+                        // is 20 - (16 - 8) = 12. Any index at or below s scrolls to the top. A row
+                        // height of 0 throws, and the catch leaves the scroll position as it was.
+                        dgvFiles.FirstDisplayedScrollingRowIndex = _PlayMp3FileIndex - s > 0 ? _PlayMp3FileIndex - (s - (s / 2)) : 0;
+
+                    }
+                    catch
+                    {
+                    }
+                }
+                catch
+                {
+                }
+                // The file path is the folder from cell 2 plus the name from cell 1 with ".mp3"
+                // appended, so cell 1 holds the name without its extension.
+                audioFileReader = new NAudio.Wave.AudioFileReader(Path.Combine(dgvFiles.Rows[_PlayMp3FileIndex].Cells[2].Value.ToString(), dgvFiles.Rows[_PlayMp3FileIndex].Cells[1].Value.ToString() + ".mp3"));
+                dgvFiles.Rows[_PlayMp3FileIndex].DefaultCellStyle.BackColor = Color.FromArgb(255, 205, 126);
+
+                this.Text = _ApplicationNameTitleBar + "          ||          " + dgvFiles.Rows[_PlayMp3FileIndex].Cells[1].Value.ToString() + ".mp3";
+
+                waveOutDevice.Init(audioFileReader);
+                soundVolume();
+                waveOutDevice.Play();
+
+                trackBarPlayTime.Minimum = 0;
+                int MaxTime = 0;
+                // Convert.ToInt32(double) rounds to the nearest value, with halves going to the
+                // even number. For example, 215.5 s becomes 216 and 214.5 s becomes 214.
+                MaxTime = Convert.ToInt32(audioFileReader.TotalTime.TotalSeconds);
+                trackBarPlayTime.Maximum = MaxTime;
+
+                buttonPlayPause.Image = Resources.PauseButton;
+
+
+
+            }
+            catch
+            {
+            }
+            // This runs even if the try above failed, so a new timer loop always starts after the
+            // old one was told to stop.
+            stopshowPlaytime = false;
+            showPlaytime();
+
+            try
+            {
+                dgvFiles.Focus();
+            }
+            catch
+            {
+            }
+
+            try
+            {
+                dgvFiles.CurrentCell = dgvFiles.Rows[_PlayMp3FileIndex].Cells[0];
+            }
+            catch
+            {
+            }
+        }
+
+        #endregion
+
+        private void buttonPlayTitleBefore_Click(object sender, EventArgs e)
+        {
+            playTrackBefore();
+        }
+
+
+        #region PlayStop Track
+        /// <summary>
+        /// Stops playback and rewinds to zero before the labels are refreshed. The total label then
+        /// shows the full length and the elapsed label shows 00:00:00. Only after that are the
+        /// device and reader disposed.
+        /// </summary>
+        private void stopTrack()
+        {
+            try
+            {
+                waveOutDevice.Stop();
+                // The reset runs only when the device actually reports Stopped. A null device
+                // throws at Stop, and the whole method does nothing.
+                if (waveOutDevice.PlaybackState == PlaybackState.Stopped)
+                {
+                    try
+                    {
+                        dgvFiles.Rows[_PlayMp3FileIndex].Cells[0].Value = _musicIconImageDontPlaying;
+
+                    }
+                    catch
+                    {
+                    }
+                    buttonPlayPause.Image = Resources.PlayButton;
+
+                    TimeSpan ts = new TimeSpan(0, 0, 0);
+                    audioFileReader.CurrentTime = ts;
+                    try
+                    {
+                        labelPlayTimeTotalMp3.Text = TimeSpan.FromTicks(audioFileReader.TotalTime.Ticks).Duration().ToString(@"hh\:mm\:ss");
+                        labelPlayTimeTotalPlayed.Text = TimeSpan.FromTicks(audioFileReader.CurrentTime.Ticks).Duration().ToString(@"hh\:mm\:ss");
+                        trackBarPlayTime.Value = 0;
+                    }
+                    catch
+                    {
+                    }
+
+                    try
+                    {
+                        if (waveOutDevice != null)
+                        {
+                            try
+                            {
+                                waveOutDevice.Stop();
+                                this.Text = _ApplicationNameTitleBar;
+
+                            }
+                            catch
+                            {
+                            }
+                        }
+                        if (waveOutDevice != null)
+                        {
+                            try
+                            {
+                                waveOutDevice.Dispose();
+                                waveOutDevice = null;
+                            }
+                            catch
+                            {
+                            }
+                        }
+
+                        if (audioFileReader != null)
+                        {
+                            try
+                            {
+                                audioFileReader.Dispose();
+                                audioFileReader = null;
+                            }
+                            catch
+                            {
+                            }
+                        }
+
+                        try
+                        {
+                            // Five sleeps of 100 ms, 500 ms in all, give the timer loop time to
+                            // see the flag and leave before its reference is dropped.
+                            stopshowPlaytime = true;
+                            Thread.Sleep(100);
+                            Thread.Sleep(100);
+                            Thread.Sleep(100);
+                            Thread.Sleep(100);
+                            Thread.Sleep(100);
+                        }
+                        catch
+                        {
+                        }
+
+
+                        try
+                        {
+
+                            // Clearing the reference does not end the thread. Only the
+                            // stopshowPlaytime flag does.
+                            myVisualPlayingThread = null;
+                        }
+                        catch
+                        {
+                        }
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+            catch
+            {
+            }
+
+
+        }
+
+        private void buttonPlayStop_Click(object sender, EventArgs e)
+        {
+
+            stopTrack();
+            try
+            {
+                dgvFiles.Focus();
+            }
+            catch
+            {
+            }
+        }
+
+        #endregion
+
+        #region Play Next Track
+
+        /// <summary>
+        /// Moves to the next row, wrapping from the last row to row 0, or in shuffle mode to a
+        /// random row. The index being left is pushed onto _lastPlayedList first, so
+        /// playTrackBefore can return to it.
+        /// </summary>
+        private void playNextTrack()
+        {
+
+
+            try
+            {
+                try
+                {
+                    waveOutDevice.Stop();
+
+                }
+                catch
+                {
+                }
+
+                try
+                {
+                    waveOutDevice.Dispose();
+                    waveOutDevice = null;
+
+                }
+                catch
+                {
+
+                }
+                try
+                {
+                    audioFileReader.Dispose();
+                    audioFileReader = null;
+
+                }
+                catch
+                {
+
+                }
+
+
+                try
+                {
+                    myVisualPlayingThread = null;
+                    stopshowPlaytime = true;
+                }
+                catch
+                {
+                }
+
+                waveOutDevice = new NAudio.Wave.WaveOut();
+
+
+                try
+                {
+                    dgvFiles.Rows[_PlayMp3FileIndex].Cells[0].Value = _musicIconImageDontPlaying;
+                    dgvFiles.Rows[_PlayMp3FileIndex].DefaultCellStyle.BackColor = Color.FromArgb(255, 255, 255);
+                    dgvFiles.ClearSelection();
+
+                }
+                catch
+                {
+                }
+
+                try
+                {
+                    if (_isRandom == true)
+                    {
+                        // The push happens only in shuffle mode, and it uses the index being left,
+                        // not the new one.
+                        _lastPlayedList.Add(_PlayMp3FileIndex);
+                    }
+                }
+                catch 
+                {
+                    _lastPlayedList.Add(0); 
+                }
+
+                if (_PlayMp3FileIndex < dgvFiles.Rows.Count - 1)
+                {
+
+                    _PlayMp3FileIndex += 1;
+
+                }
+                else
+                {
+                    _PlayMp3FileIndex = 0;
+                }
+
+                if (_isRandom == true)
+                {
+                    Random rndList = new Random();
+                    // Next(0, Count) returns a value from 0 to Count - 1, so the current track can
+                    // be picked again. A new Random is created on every call.
+                    _PlayMp3FileIndex = rndList.Next(0, dgvFiles.Rows.Count);
+                }
+
+
+                try
+                {
+                    dgvFiles.Rows[_PlayMp3FileIndex].Cells[0].Value = _musicIconImagePlaying;
+                    dgvFiles.Rows[_PlayMp3FileIndex].Selected = true;
+
+                    try
+                    {
+                        int s = 0;
+                        int h = 0;
+                        int d = 0;
+
+                        h = Convert.ToInt32(dgvFiles.Rows[_PlayMp3FileIndex].Height);
+                        d = Convert.ToInt32(dgvFiles.Height);
+
+                        s = Convert.ToInt32(Math.Round(Convert.ToDecimal(d / h - 2), MidpointRounding.ToEven));
+
+                        dgvFiles.FirstDisplayedScrollingRowIndex = _PlayMp3FileIndex - s > 0 ? _PlayMp3FileIndex - (s - (s / 2)) : 0;
+                    }
+                    catch
+                    {
+                    }
+                }
+                catch
+                {
+                }
+
+                audioFileReader = new NAudio.Wave.AudioFileReader(Path.Combine(dgvFiles.Rows[_PlayMp3FileIndex].Cells[2].Value.ToString(), dgvFiles.Rows[_PlayMp3FileIndex].Cells[1].Value.ToString() + ".mp3"));
+                dgvFiles.Rows[_PlayMp3FileIndex].DefaultCellStyle.BackColor = Color.FromArgb(255, 205, 126);
+
+                this.Text = _ApplicationNameTitleBar + "          ||          " + dgvFiles.Rows[_PlayMp3FileIndex].Cells[1].Value.ToString() + ".mp3";
+
+                waveOutDevice.Init(audioFileReader);
+                soundVolume();
+                waveOutDevice.Play();
+
+                trackBarPlayTime.Minimum = 0;
+                int MaxTime = 0;
+                MaxTime = Convert.ToInt32(audioFileReader.TotalTime.TotalSeconds);
+                trackBarPlayTime.Maximum = MaxTime;
+                buttonPlayPause.Image = Resources.PauseButton;
+
+
+
+
+
+            }
+            catch
+            {
+            }
+
+            stopshowPlaytime = false;
+            showPlaytime();
+
+            try
+            {
+                dgvFiles.Focus();
+            }
+            catch
+            {
+            }
+
+            try
+            {
+                dgvFiles.CurrentCell = dgvFiles.Rows[_PlayMp3FileIndex].Cells[0];
+            }
+            catch
+            {
+            }
+        }
+
+        #endregion
+
+        private void buttonPlayNext_Click(object sender, EventArgs e)
+        {
+            playNextTrack();
+        }
+
+
+        #region Title End
+        private void buttonPlayEnd_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                // Jumps to ten seconds past the slider position, which holds whole seconds.
+                // TimeSpan accepts more than 59 seconds, so a slider value of 115 gives 00:02:05.
+                // A null reader throws, and the catch ignores the click.
+                TimeSpan ts = new TimeSpan(0, 0, trackBarPlayTime.Value + 10);
+                audioFileReader.CurrentTime = ts;
+            }
+            catch { }
+        }
+
+
+        #endregion
+
+        #region showPlaytime
+        /// <summary>
+        /// Starts the loop that updates the elapsed label, the slider and the remaining label, and
+        /// that moves on to the next track when one ends. It runs until stopshowPlaytime is true.
+        /// Callers set that flag before they drop the old thread reference, so only one loop keeps
+        /// updating the controls.
+        /// </summary>
+        private void showPlaytime()
+        {
+            try
+            {
+                myVisualPlayingThread = new Thread(() =>
+                {
+
+                    while (stopshowPlaytime == false)
+                    {
+
+                        try
+                        {
+                            // Each pass queues three updates on the UI thread and then sleeps for
+                            // 1 ms. Each queued update reads audioFileReader when it runs. While
+                            // the reader is null the update throws inside its own try, and the
+                            // label keeps its last text.
+                            labelPlayTimeTotalPlayed.BeginInvoke((Action)(() =>
+                            {
+                                try
+                                {
+                                    labelPlayTimeTotalPlayed.Text = TimeSpan.FromTicks(audioFileReader.CurrentTime.Ticks).Duration().ToString(@"hh\:mm\:ss");
+                                }
+                                catch
+                                {
+                                }
+                            }));
+                        }
+                        catch
+                        {
+                        }
+
+
+                        try
+                        {
+                            trackBarPlayTime.BeginInvoke((Action)(() =>
+                            {
+                                try
+                                {
+                                    string strTime = string.Empty;
+                                    TimeSpan timeTick;
+                                    string[] SplitTime;
+                                    int intTime = 0;
+
+                                    timeTick = TimeSpan.FromTicks(audioFileReader.CurrentTime.Ticks);
+                                    strTime = timeTick.Duration().ToString(@"hh\:mm\:ss");
+                                    SplitTime = strTime.Split(new string[] { ":" }, StringSplitOptions.None);
+
+                                    // Turns the hh:mm:ss text back into whole seconds for the
+                                    // slider. For example, "01:02:03" gives 3600 + 120 + 3 = 3723.
+                                    // The hh format holds only the hours part, so days are
+                                    // dropped. A value above Maximum throws inside the try, and
+                                    // the slider keeps its last position.
+                                    intTime = Convert.ToInt32(SplitTime[0]) * 60 * 60 + Convert.ToInt32(SplitTime[1]) * 60 + Convert.ToInt32(SplitTime[2]);
+                                    trackBarPlayTime.Value = intTime;
+
+                                }
+                                catch
+                                {
+                                }
+                            }));
+                        }
+                        catch
+                        {
+                        }
+
+
+
+                        try
+                        {
+                            labelPlayTimeTotalMp3.BeginInvoke((Action)(() =>
+                            {
+                                try
+                                {
+                                    // Shows the remaining time. Duration() makes the span
+                                    // positive, so a position past the end shows as the overshoot
+                                    // and not as a negative value.
+                                    labelPlayTimeTotalMp3.Text = TimeSpan.FromTicks(audioFileReader.TotalTime.Ticks - audioFileReader.CurrentTime.Ticks).Duration().ToString(@"hh\:mm\:ss");
+                                }
+                                catch
+                                {
+                                }
+                            }));
+                        }
+                        catch
+                        {
+                        }
+
+
+                        try
+                        {
+                            Thread.Sleep(1);
+                            Application.DoEvents();
+                        }
+                        catch
+                        {
+                        }
+
+
+                        try
+                        {
+                            if (waveOutDevice.PlaybackState == PlaybackState.Playing)
+
+                            {
+                                // End of track means the position has reached the total length
+                                // minus one tick. The check runs only while the device reports
+                                // Playing, so a paused or stopped track never advances.
+                                if (audioFileReader.CurrentTime.Ticks >= audioFileReader.TotalTime.Ticks - 1)
+                                {
+                                    try
+                                    {
+                                        dgvFiles.BeginInvoke((Action)(() =>
+                                        {
+                                            try
+                                            {
+                                                dgvFiles.Rows[_PlayMp3FileIndex].Cells[0].Value = _musicIconImageDontPlaying;
+                                            }
+                                            catch
+                                            {
+                                            }
+                                            try
+                                            {
+                                                dgvFiles.Rows[_PlayMp3FileIndex].DefaultCellStyle.BackColor = Color.FromArgb(255, 255, 255);
+                                            }
+                                            catch
+                                            {
+                                            }
+
+                                            try
+                                            {
+                                                dgvFiles.ClearSelection();
+                                            }
+                                            catch
+                                            {
+                                            }
+
+                                            // Clears the playing icon from up to four of the most
+                                            // recent shuffle history entries. Each one has its own
+                                            // try, so with fewer than four entries the missing
+                                            // indices throw and are skipped.
+                                            try
+                                            {
+                                                dgvFiles.Rows[_lastPlayedList[_lastPlayedList.Count - 1]].Cells[0].Value = _musicIconImageDontPlaying;
+                                            }
+                                            catch
+                                            {
+                                            }
+                                            try
+                                            {
+                                                dgvFiles.Rows[_lastPlayedList[_lastPlayedList.Count - 2]].Cells[0].Value = _musicIconImageDontPlaying;
+                                            }
+                                            catch
+                                            {
+                                            }
+                                            try
+                                            {
+                                                dgvFiles.Rows[_lastPlayedList[_lastPlayedList.Count - 3]].Cells[0].Value = _musicIconImageDontPlaying;
+                                            }
+                                            catch
+                                            {
+                                            }
+
+                                            try
+                                            {
+                                                dgvFiles.Rows[_lastPlayedList[_lastPlayedList.Count - 4]].Cells[0].Value = _musicIconImageDontPlaying;
+                                            }
+                                            catch
+                                            {
+                                            }
+                                        }));
+
+
+                                    }
+                                    catch
+                                    {
+                                    }
+
+
+                                    try
+                                    {
+                                        // Gives the UI thread time to run the queued resets above
+                                        // before _PlayMp3FileIndex changes. Those lambdas read the
+                                        // field when they run, not when they are queued.
+                                        Application.DoEvents();
+                                        Thread.Sleep(60);
+                                        Thread.Sleep(60);
+                                        Thread.Sleep(60);
+                                        Thread.Sleep(60);
+
+                                        int DgvRows = 0;
+
+                                        dgvFiles.BeginInvoke((Action)(() =>
+                                        {
+                                            try
+                                            {
+                                                DgvRows = dgvFiles.Rows.Count;
+                                            }
+                                            catch
+                                            {
+                                                DgvRows = 0;
+                                            }
+                                        }));
+
+                                        try
+                                        {
+                                            waveOutDevice.Stop();
+                                        }
+                                        catch
+                                        {
+
+
+                                        }
+                                        try
+                                        {
+                                            waveOutDevice.Dispose();
+                                            waveOutDevice = null;
+                                        }
+                                        catch
+                                        {
+                                        }
+
+                                        try
+                                        {
+                                            audioFileReader.Dispose();
+                                            audioFileReader = null;
+                                        }
+                                        catch
+                                        {
+                                        }
+
+
+                                        try
+                                        {
+                                            
+                                            waveOutDevice = new NAudio.Wave.WaveOut();
+                                    
+                                            Application.DoEvents();
+
+                                            Thread.Sleep(75);
+                                            Thread.Sleep(75);
+                                        }
+                                        catch
+                                        {
+
+
+                                        }
+
+                                        try
+                                        {
+                                            if (_isRandom == true)
+                                            {
+                                                _lastPlayedList.Add(_PlayMp3FileIndex);
+
+                                            }
+                                        }
+                                        catch 
+                                        {
+                                            _lastPlayedList.Add(0); 
+                                        }
+                                        // Advances while another row follows the current one, and
+                                        // otherwise wraps to the first row.
+                                        if (DgvRows > _PlayMp3FileIndex + 1)
+                                        {
+                                            _PlayMp3FileIndex += 1;
+                                        }
+                                        else
+                                        {
+                                            _PlayMp3FileIndex = 0;
+                                        }
+
+                                        if (_isRandom == true)
+                                        {
+                                            Random rndList = new Random();
+                                            _PlayMp3FileIndex = rndList.Next(0, dgvFiles.Rows.Count);
+                                        }
+
+
+                                        try
+                                        {
+                                            // This lambda also reads _PlayMp3FileIndex when it
+                                            // runs, so it marks and scrolls to whichever index is
+                                            // current at that moment.
+                                            this.BeginInvoke((Action)(() =>
+                                            {
+                                                try
+                                                {
+                                                    dgvFiles.Rows[_PlayMp3FileIndex].Cells[0].Value = _musicIconImagePlaying;
+                                                    dgvFiles.Rows[_PlayMp3FileIndex].Selected = true;
+
+                                                    try
+                                                    {
+                                                        int s = 0;
+                                                        int h = 0;
+                                                        int d = 0;
+
+                                                        h = Convert.ToInt32(dgvFiles.Rows[_PlayMp3FileIndex].Height);
+                                                        d = Convert.ToInt32(dgvFiles.Height);
+
+                                                        s = Convert.ToInt32(Math.Round(Convert.ToDecimal(d / h - 2), MidpointRounding.ToEven));
+
+                                                        dgvFiles.FirstDisplayedScrollingRowIndex = _PlayMp3FileIndex - s > 0 ? _PlayMp3FileIndex - (s - (s / 2)) : 0;
+                                                    }
+                                                    catch
+                                                    {
+                                                    }
+                                                }
+                                                catch
+                                                {
+                                                }
+                                            }));
+                                        }
+                                        catch
+                                        {
+                                        }
+
+
+                                        try
+                                        {
+                                            dgvFiles.BeginInvoke((Action)(() =>
+                                            {
+                                                try
+                                                {
+                                                    try
+                                                    {
+                                                        dgvFiles.CurrentCell = dgvFiles.Rows[_PlayMp3FileIndex].Cells[0];
+                                                    }
+                                                    catch
+                                                    {
+                                                    }
+
+                                                }
+                                                catch
+                                                {
+                                                }
+                                            }));
+                                        }
+                                        catch
+                                        {
+                                        }
+
+
+                                        audioFileReader = new NAudio.Wave.AudioFileReader(Path.Combine(dgvFiles.Rows[_PlayMp3FileIndex].Cells[2].Value.ToString(), dgvFiles.Rows[_PlayMp3FileIndex].Cells[1].Value.ToString() + ".mp3"));
+
+                                        dgvFiles.BeginInvoke((Action)(() =>
+                                        {
+                                            dgvFiles.Rows[_PlayMp3FileIndex].DefaultCellStyle.BackColor = Color.FromArgb(255, 205, 126);
+                                        }));
+
+                                        this.BeginInvoke((Action)(() =>
+                                        {
+                                            this.Text = _ApplicationNameTitleBar + "          ||          " + dgvFiles.Rows[_PlayMp3FileIndex].Cells[1].Value.ToString() + ".mp3";
+                                        }));
+
+
+                                        waveOutDevice.Init(audioFileReader);
+                                        soundVolume();
+                                        waveOutDevice.Play();
+
+                                        // Setting the property from this worker thread can throw
+                                        // when Windows Forms checks for cross-thread access. The
+                                        // catch then queues the same assignment on the UI thread.
+                                        try
+                                        {
+                                            trackBarPlayTime.Minimum = 0;
+                                        }
+                                        catch
+                                        {
+                                            try
+                                            {
+                                                trackBarPlayTime.BeginInvoke((Action)(() =>
+                                                {
+                                                    trackBarPlayTime.Minimum = 0;
+                                                }));
+
+                                            }
+                                            catch
+                                            {
+                                            }
+                                        }
+                                        int MaxTime = 0;
+                                        MaxTime = Convert.ToInt32(audioFileReader.TotalTime.TotalSeconds);
+                                        // Uses the same fallback as for Minimum. MaxTime is
+                                        // captured by the lambda, so the queued call gets the
+                                        // value computed here.
+                                        try
+                                        {
+                                            trackBarPlayTime.Maximum = MaxTime;
+                                        }
+                                        catch
+                                        {
+                                            try
+                                            {
+                                                trackBarPlayTime.BeginInvoke((Action)(() =>
+                                                {
+                                                    trackBarPlayTime.Maximum = MaxTime;
+                                                }));
+
+                                            }
+                                            catch
+                                            {
+                                            }
+                                        }
+
+                                        buttonPlayPause.Image = Resources.PauseButton;
+                                    }
+                                    catch
+                                    {
+                                    }
+                                }
+                            }
+                        }
+                        catch
+                        {
+                        }
+                    }
+                });
+                myVisualPlayingThread.Start();
+            }
+            catch
+            {
+            }
+
+        }
+
+        #endregion
+
+        #region Mouse event button down
+
+        private void dgvFiles_MouseDown(object sender, MouseEventArgs e)
+        {
+        }
+        #endregion
+
+        #region Datragop Favorite list
+
+        private void dgvFavorites_DragEnter(object sender, DragEventArgs e)
+        {
+            // A file payload is copied in and a grid-row payload is moved. The row check runs
+            // second, so a payload that carries both ends up as Move.
+            if (e.Data.GetDataPresent(typeof(dgvMp3File)))
+            {
+                e.Effect = DragDropEffects.Copy;
+            }
+            else
+            {
+                e.Effect = DragDropEffects.None;
+            }
+
+            if (e.Data.GetDataPresent(typeof(DataGridViewRow)))
+            {
+                e.Effect = DragDropEffects.Move;
+            }
+        }
+
+
+        #endregion
+
+        #region Get the actual mouse position on current monitor for windows forms
+        private bool MouseIsOverControl(DataGridView thecontrol)
+        {
+            Rectangle r = thecontrol.ClientRectangle;
+            // Tests a point 21 pixels above the cursor rather than the cursor itself, so a cursor
+            // in the top 21 pixels of the client area counts as outside.
+            if (r.Contains(thecontrol.PointToClient(new Point(Cursor.Position.X, Cursor.Position.Y - 21))))
+            { return (true); } return (false);
+        }
+        #endregion
+
+
+        #region Datragop Favorite drag and drop
+        /// <summary>
+        /// Handles both kinds of drop on the favourites grid: a dgvMp3File payload appends a new
+        /// row, and a DataGridViewRow payload moves an existing row. In demo mode a drop is
+        /// accepted only while the grid reports fewer than 41 rows. At 41 or more the message box
+        /// is shown and nothing changes.
+        /// </summary>
+        private void dgvFavorites_DragDrop(object sender, DragEventArgs e)
+        {
+            try
+            {
+                if (_isDemo == true)
+                {
+                    if (dgvFavorites.Rows.Count < 41)
+                    {
+                        if (e.Data.GetDataPresent(typeof(dgvMp3File)))
+                        {
+                            dgvMp3File mp3TempInsert = (dgvMp3File)e.Data.GetData(typeof(dgvMp3File));
+                            // Cell 0 gets the current row count padded to five digits, for example
+                            // "00007" when there are 7 rows. The renumbering loop below rewrites
+                            // it anyway. The last cell gets a new Guid, so the same track dropped
+                            // twice becomes two separate rows.
+                            dgvFavorites.Rows.Add(
+                                dgvFavorites.Rows.Count.ToString().PadLeft(5, '0'),
+                                mp3TempInsert.Name,
+                                mp3TempInsert.Pfad,
+                                mp3TempInsert.Groesse,
+                                mp3TempInsert.Ertelldatum,
+                                mp3TempInsert.Aenderungsdatum,
+                                mp3TempInsert.Laenge,
+                                mp3TempInsert.Bitrate,
+                                mp3TempInsert.Interpret,
+                                mp3TempInsert.Titel,
+                                mp3TempInsert.Album,
+                                mp3TempInsert.TrackNr,
+                                mp3TempInsert.Genre,
+                                Guid.NewGuid().ToString()
+
+
+                                );
+
+                            // The favourite key joins Interpret, Titel, Album and Genre with
+                            // "|~|".
+                            _favListe.Add(mp3TempInsert.Interpret + "|~|" + mp3TempInsert.Titel + "|~|" + mp3TempInsert.Album + "|~|" + mp3TempInsert.Genre);
+
+
+                        }
+                        else if (e.Effect == DragDropEffects.Move)
+                        {
+                            Point p = dgvFavorites.PointToClient(new Point(e.X, e.Y));
+                            int DestinationIndex = dgvFavorites.HitTest(p.X, p.Y).RowIndex;
+
+
+                            DataGridViewRow row = e.Data.GetData(typeof(DataGridViewRow)) as DataGridViewRow;
+
+                            // The move is applied only while the cursor is inside the grid's
+                            // client area. A drop outside it leaves both the grid and _favListe
+                            // unchanged.
+                            if (MouseIsOverControl(dgvFavorites) == true)
+                            {
+                                // The destination index comes from HitTest before the removal, so
+                                // it refers to the old layout. Example with six rows: dragging row
+                                // 1 onto row 3 removes row 1, the old rows 2 to 5 shift up to 1 to
+                                // 4, and Insert(3) places the moved row after the row that was
+                                // under the cursor.
+                                dgvFavorites.Rows.RemoveAt(mdrIndex);
+                                dgvFavorites.Rows.Insert(DestinationIndex, row);
+
+                                int _mdrDestination = 0;
+                                _mdrDestination = mdrIndex;
+
+                                // _favListe is kept at the same indices as the grid rows, so it
+                                // gets the same remove and insert as the grid.
+                                _favListe.RemoveAt(_mdrDestination);
+                                // Rebuilds the entry from cells 8, 9, 10 and 12, which the add
+                                // path fills with Interpret, Titel, Album and Genre.
+                                _favListe.Insert(DestinationIndex, row.Cells[8].Value.ToString() + "|~|" + row.Cells[9].Value.ToString() + "|~|" + row.Cells[10].Value.ToString() + "|~|" + row.Cells[12].Value.ToString() + "|~|");
+
+
+
+                                for (int i = 0; i < dgvFavorites.Rows.Count; i++)
+                                {
+                                    if (i != DestinationIndex)
+                                    {
+                                        dgvFavorites.Rows[i].Selected = false;
+
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    else
+                    {
+                        MessageBox.Show("Die Demoversion von IxroRix MuSor erlaubt nur 40 Dateien in der Liste", "IxroRix Musor 3.0", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
+                }
+                else
+                {
+                    if (e.Data.GetDataPresent(typeof(dgvMp3File)))
+                    {
+                        dgvMp3File mp3TempInsert = (dgvMp3File)e.Data.GetData(typeof(dgvMp3File));
+                        dgvFavorites.Rows.Add(
+                            dgvFavorites.Rows.Count.ToString().PadLeft(5, '0'),
+                            mp3TempInsert.Name,
+                            mp3TempInsert.Pfad,
+                            mp3TempInsert.Groesse,
+                            mp3TempInsert.Ertelldatum,
+                            mp3TempInsert.Aenderungsdatum,
+                            mp3TempInsert.Laenge,
+                            mp3TempInsert.Bitrate,
+                            mp3TempInsert.Interpret,
+                            mp3TempInsert.Titel,
+                            mp3TempInsert.Album,
+                            mp3TempInsert.TrackNr,
+                            mp3TempInsert.Genre,
+                                Guid.NewGuid().ToString()
+                            );
+
+                        _favListe.Add(mp3TempInsert.Interpret + "|~|" + mp3TempInsert.Titel + "|~|" + mp3TempInsert.Album + "|~|" + mp3TempInsert.Genre);
+
+
+                    }
+                    else if (e.Effect == DragDropEffects.Move)
+                    {
+                        Point p = dgvFavorites.PointToClient(new Point(e.X, e.Y));
+                        int DestinationIndex = dgvFavorites.HitTest(p.X, p.Y).RowIndex;
+
+                        // Moves the row recorded at mouse-down to the row under the drop point,
+                        // using the same remove-then-insert order as the demo path.
+                        dgvFavorites.Rows.RemoveAt(rowIndexFromMouseDown);
+                        dgvFavorites.Rows.Insert(DestinationIndex, rw);
+
+                    }
+                }
+            }
+            catch
+            {
+            }
+
+            try
+            {
+                foreach (DataGridViewRow rowRows in dgvFavorites.Rows)
+                {
+                    try
+                    {
+                        // Renumbers cell 0 from the current position, for example index 12 becomes
+                        // "00012", so the numbers stay in order after a move.
+                        dgvFavorites.Rows[rowRows.Index].Cells[0].Value = rowRows.Index.ToString().PadLeft(5, '0');
+
+                    }
+                    catch
+                    {
+
+                    }
+                }
+                // With an empty grid this index is -1. The throw is absorbed, and the counter
+                // label below is still updated.
+                dgvFavorites.FirstDisplayedScrollingRowIndex = dgvFavorites.Rows.Count - 1;
+            }
+            catch
+            { }
+
+            labelTrackCounterFav.Text = "Tracks: " + dgvFavorites.Rows.Count.ToString();
+
+
+            _removingAllowed = true;
+        }
+        #endregion
+    }
+}
