@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
@@ -13,11 +14,265 @@ using IxroRix.MuSor.Framework.Forms;
 using IxroRix.MuSor.Framework.Functions;
 using IxroRix.MuSor.Framework.Properties;
 using NAudio.Wave;
+using MouseKeyboardActivityMonitor;
+using IxroRix.License.ControlV3.Functions;
+using IxroRix.License.Verifier;
 
 namespace IxroRix.MuSor.Framework.Forms
 {
     public partial class MainApplication : System.Windows.Forms.Form
     {
+        #region Fields
+
+        private WaveOut waveOutDevice;
+        private AudioFileReader audioFileReader;
+
+        private Thread _SearchThread;
+        private Thread durationThread;
+        private Thread loadAddMp3Duration;
+        private Thread durationFavThread;
+        private Thread myVisualPlayingThread;
+
+        private bool stopshowPlaytime;
+        private bool _isRandom;
+        private bool _isDemo;
+        private bool searchActive;
+        private bool searchInFiles;
+        private bool _removingAllowed;
+        private bool _AudioOff;
+        private bool _startApplication;
+
+        private int _PlayMp3FileIndex;
+        private int mdrIndex;
+        private int rowIndexFromMouseDown;
+        private DataGridViewRow rw;
+
+        private Bitmap _musicIconImageDontPlaying;
+        private Bitmap _musicIconImagePlaying;
+
+        private List<int> _lastPlayedList = new List<int>();
+        private List<string> _favListe = new List<string>();
+        private List<string> _dateiListe = new List<string>();
+
+        private string _ApplicationNameTitleBar;
+        private string hotkeyPlayPause = string.Empty;
+        private string hotkeyStop = string.Empty;
+        private string hotkeyNextTitle = string.Empty;
+        private string hotkeyTitleBefore = string.Empty;
+
+        private DataTable _theFileTable;
+        private DataTable _theFavTable;
+        private TimeSpan _GesamtlaengeDgvFavorites;
+        private TimeSpan _GesamtlaengeDgvFiles;
+
+        private KeyboardHookListener m_KeyboardHookManager;
+
+        #endregion
+
+        #region Constructor
+
+        /// <summary>
+        /// Builds both tables in the layout that doSearchFiles and doSearchFavs copy, runs the edition
+        /// check, restores the play mode and the hotkeys, and starts the keyboard listener.
+        /// </summary>
+        public MainApplication()
+        {
+            InitializeComponent();
+            _startApplication = true;
+
+            _musicIconImageDontPlaying = Resources.MusicIcon;
+            _musicIconImagePlaying = Resources.PlayButton;
+
+            _theFileTable = new DataTable("FILE TABLE");
+            _theFileTable.Columns.Add(" ", typeof(Bitmap));
+            _theFavTable = new DataTable("FAV TABLE");
+            _theFavTable.Columns.Add("#");
+            foreach (string columnName in new[] { "Name", "Pfad", "Größe", "Erstelldatum", "Änderungsdatum", "Länge", "Bitrate", "Interpret", "Titel", "Album", "Track #", "Genre", "Guid" })
+            {
+                _theFileTable.Columns.Add(columnName);
+                _theFavTable.Columns.Add(columnName);
+            }
+            dgvFiles.DataSource = _theFileTable;
+            dgvFavorites.DataSource = _theFavTable;
+            // Only the tag columns 8 to 12 of the file list are edited in the grid.
+            foreach (DataGridViewColumn column in dgvFiles.Columns)
+            {
+                column.ReadOnly = column.Index < 8 || column.Index > 12;
+            }
+
+            // Same edition check as in vollversionAktivierenToolStripMenuItem_Click: without a licence
+            // of edition 1 to 3 the program runs as the demo.
+            _isDemo = true;
+            this.Text = "IxroRix MuSor Demo";
+            try
+            {
+                LicenseObject Lizenzdaten = VerfyLicense.GetLicenseValues(LicenseParameters.getLicense(LicenseData.IxroRixLicenseProjektPath, 8));
+                if (Lizenzdaten != null && Lizenzdaten.EditionsCode >= 1 && Lizenzdaten.EditionsCode <= 3)
+                {
+                    _isDemo = false;
+                    this.Text = "IxroRix MuSor " + new[] { "", "Standard", "Professional", "Ultimate" }[Lizenzdaten.EditionsCode];
+                }
+            }
+            catch
+            {
+            }
+            _ApplicationNameTitleBar = this.Text;
+
+            try
+            {
+                // Stored as repeat-all, then random; the CheckedChanged handlers do not store it back
+                // while _startApplication is true.
+                List<string> playmode = Configuration.getPlaymode();
+                if (playmode.Count >= 2)
+                {
+                    checkBoxRepeatAll.Checked = playmode[0] == "true";
+                    cbxRandom.Checked = playmode[1] == "true";
+                }
+            }
+            catch
+            {
+            }
+            _startApplication = false;
+
+            loadHotKeys();
+            m_KeyboardHookManager = new KeyboardHookListener(new MouseKeyboardActivityMonitor.WinApi.GlobalHooker());
+            m_KeyboardHookManager.Enabled = true;
+            m_KeyboardHookManager.KeyDown += myHookEvents;
+        }
+
+        #endregion
+
+        #region Player helpers
+
+        /// <summary>
+        /// Sets the reader volume from the volume bar, 0 to 100 mapped to 0 to 1.
+        /// </summary>
+        private void soundVolume()
+        {
+            try
+            {
+                audioFileReader.Volume = (float)trackBarVolume.Value / 100;
+            }
+            catch
+            {
+            }
+        }
+
+        /// <summary>
+        /// Pauses a playing track, resumes a paused one, and otherwise plays the current row of the
+        /// file list as Enter does.
+        /// </summary>
+        private void buttonPlayPause_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (waveOutDevice != null && waveOutDevice.PlaybackState == PlaybackState.Playing)
+                {
+                    waveOutDevice.Pause();
+                    buttonPlayPause.Image = Resources.PlayButton;
+                }
+                else if (waveOutDevice != null && waveOutDevice.PlaybackState == PlaybackState.Paused)
+                {
+                    waveOutDevice.Play();
+                    buttonPlayPause.Image = Resources.PauseButton;
+                }
+                else
+                {
+                    dgvFiles_KeyDown(dgvFiles, new KeyEventArgs(Keys.Return));
+                }
+            }
+            catch
+            {
+            }
+
+            try
+            {
+                dgvFiles.Focus();
+            }
+            catch
+            {
+            }
+        }
+
+        /// <summary>
+        /// Compares the pressed combination, written as the hotkey dialog stores it, with the four
+        /// hotkeys.
+        /// </summary>
+        private void myHookEvents(object sender, KeyEventArgs e)
+        {
+            string pressedKeys = e.KeyData.ToString().Replace(", ", " | ");
+
+            if (pressedKeys == hotkeyPlayPause)
+            {
+                buttonPlayPause_Click(sender, e);
+            }
+            else if (pressedKeys == hotkeyStop)
+            {
+                buttonPlayStop_Click(sender, e);
+            }
+            else if (pressedKeys == hotkeyNextTitle)
+            {
+                playNextTrack();
+            }
+            else if (pressedKeys == hotkeyTitleBefore)
+            {
+                playTrackBefore();
+            }
+        }
+
+        /// <summary>
+        /// Runs on its own thread after a folder is listed: reads length (column 6, as " HH:mm:ss")
+        /// and bitrate (column 7) of every listed file and updates each row on the UI thread.
+        /// </summary>
+        private void addMp3Duration()
+        {
+            try
+            {
+                List<DataRow> rows = null;
+                this.Invoke((MethodInvoker)delegate()
+                {
+                    rows = _theFileTable.Rows.Cast<DataRow>().ToList();
+                });
+
+                foreach (DataRow row in rows)
+                {
+                    try
+                    {
+                        string mp3Path = string.Empty;
+                        this.Invoke((MethodInvoker)delegate()
+                        {
+                            mp3Path = row.RowState == DataRowState.Detached ? string.Empty : Path.Combine(row[2].ToString(), row[1].ToString() + ".mp3");
+                        });
+
+                        string length;
+                        string bitrate;
+                        using (Mp3FileReader reader = new Mp3FileReader(mp3Path))
+                        {
+                            length = string.Format("{0: HH:mm:ss}", default(DateTime) + reader.TotalTime);
+                            bitrate = (reader.Mp3WaveFormat.AverageBytesPerSecond * 8 / 1000).ToString() + " kbps";
+                        }
+
+                        this.Invoke((MethodInvoker)delegate()
+                        {
+                            if (row.RowState != DataRowState.Detached)
+                            {
+                                row[6] = length;
+                                row[7] = bitrate;
+                            }
+                        });
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        #endregion
+
 
         #region Events
 
