@@ -42,11 +42,12 @@ namespace MuSor.Tests
         }
 
         /// <summary>Copies a test MP3 under a new name and writes its ID3v2 tag.</summary>
-        public string Mp3(string name, string source = "Alpha", string artist = "", string title = "", string album = "", string track = "", string genre = "", string folder = null)
+        public string Mp3(string name, string source = "Alpha", string artist = "", string title = "", string album = "", string track = "", string genre = "", string folder = null, int repeat = 1)
         {
             string path = Path.Combine(folder ?? Music, name + ".mp3");
             Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", source + ".mp3"), path, true);
+            byte[] frames = File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", source + ".mp3"));
+            File.WriteAllBytes(path, Enumerable.Repeat(frames, repeat).SelectMany(bytes => bytes).ToArray());
             using (TagLib.File file = TagLib.File.Create(path))
             {
                 TagLib.Id3v2.Tag tag = (TagLib.Id3v2.Tag)file.GetTag(TagLib.TagTypes.Id3v2, true);

@@ -783,7 +783,7 @@ namespace IxroRix.MuSor.Framework.Forms
             {
                 try
                 {
-                    audioFileReader.Volume = 100;
+                    audioFileReader.Volume = 1;
                     _AudioOff = false;
                     buttonMute.Image = Resources.MusicIcon;
                     trackBarVolume.Value = 100;

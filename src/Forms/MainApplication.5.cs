@@ -73,6 +73,8 @@ namespace IxroRix.MuSor.Framework.Forms
                 {
                 }
 
+                _PlayMp3FileIndex = dgvFiles.CurrentRow.Index;
+
                 // Column 2 holds the folder and column 1 the file name without its extension, so
                 // ".mp3" is appended here.
                 audioFileReader = new AudioFileReader(System.IO.Path.Combine(dgvFiles.Rows[dgvFiles.CurrentRow.Index].Cells[2].Value.ToString(), dgvFiles.Rows[dgvFiles.CurrentRow.Index].Cells[1].Value.ToString() + @".mp3"));

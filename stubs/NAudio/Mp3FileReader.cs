@@ -48,7 +48,14 @@ namespace NAudio.Wave
                 lock (readLock)
                 {
                     long position = Math.Max(0, Math.Min(value, Length));
-                    mpegFile.Position = position - position % waveFormat.BlockAlign;
+                    position -= position % waveFormat.BlockAlign;
+                    mpegFile.Position = position;
+                    // The decoder lands on the start of the frame; the rest of the way is decoded and dropped.
+                    long skip = position - mpegFile.Position;
+                    if (skip > 0)
+                    {
+                        mpegFile.ReadSamples(new byte[skip], 0, (int)skip);
+                    }
                 }
             }
         }
