@@ -144,6 +144,29 @@ namespace MuSor.Tests
             return true;
         }
 
+        /// <summary>Answers a save dialog with the given file name.</summary>
+        public static Func<Form, bool> SaveAs(string fileName)
+        {
+            return form =>
+            {
+                Controls(form).First(c => c.GetType() == typeof(ComboBox) && c.Text == "").Text = fileName;
+                Controls(form).OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                return true;
+            };
+        }
+
+        /// <summary>Puts a script of this name on the PATH that writes its arguments to the returned file.</summary>
+        public string FakeProgram(string name)
+        {
+            string bin = Path.Combine(Root, "bin");
+            string calls = Path.Combine(Root, name + ".calls");
+            Directory.CreateDirectory(bin);
+            File.WriteAllText(Path.Combine(bin, name), "#!/bin/sh\necho \"$@\" >> '" + calls + "'\n");
+            Process.Start("chmod", "+x " + Path.Combine(bin, name)).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
+            return calls;
+        }
+
         /// <summary>
         /// While the returned scope lives, every modal dialog that opens is answered: a message box
         /// with the next of the given results, any other dialog by handle(form).

@@ -94,11 +94,6 @@ namespace IxroRix.MuSor.Framework.Forms
             }
             dgvFiles.DataSource = _theFileTable;
             dgvFavorites.DataSource = _theFavTable;
-            // Only the tag columns 8 to 12 of the file list are edited in the grid.
-            foreach (DataGridViewColumn column in dgvFiles.Columns)
-            {
-                column.ReadOnly = column.Index < 8 || column.Index > 12;
-            }
 
             // Same edition check as in vollversionAktivierenToolStripMenuItem_Click: without a licence
             // of edition 1 to 3 the program runs as the demo.

@@ -67,7 +67,20 @@ namespace IxroRix.Credentials.Functions
         {
             try
             {
-                Process.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, pdfFileName));
+                string pdfPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, pdfFileName);
+                if (!File.Exists(pdfPath))
+                {
+                    throw new FileNotFoundException("Datei nicht gefunden", pdfPath);
+                }
+                // Mono cannot hand a document to its viewer by itself: the desktop's opener does it.
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                {
+                    Process.Start("xdg-open", "\"" + pdfPath + "\"");
+                }
+                else
+                {
+                    Process.Start(pdfPath);
+                }
             }
             catch (Exception ex)
             {
