@@ -138,7 +138,6 @@ namespace MuSor.Tests
         /// <summary>Presses the dialog's OK button (or the one that stands for it).</summary>
         public static bool Confirm(Form form)
         {
-            System.Console.WriteLine("DIALOG " + form.GetType().FullName + ": " + string.Join(", ", Controls(form).Select(c => c.GetType().Name + "=" + c.Text)));
             Button ok = Controls(form).OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.OK || b.Text == "OK");
             ok.PerformClick();
             return true;
