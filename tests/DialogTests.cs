@@ -156,7 +156,7 @@ namespace MuSor.Tests
                     }
                     else
                     {
-                        notes = text;
+                        notes = Ui.Controls(form).OfType<TextBox>().Single().Text;
                     }
                     form.Close();
                     return true;

@@ -32,6 +32,7 @@ namespace IxroRix.Credentials.Forms
             Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(270, 180) };
             Controls.Add(ok);
             AcceptButton = ok;
+            CancelButton = ok;
         }
     }
 
@@ -54,6 +55,10 @@ namespace IxroRix.Credentials.Forms
                 notes = "Die Release Notes konnten nicht gelesen werden: " + ex.Message;
             }
             Controls.Add(new TextBox { Name = "textBoxNotes", Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, Dock = DockStyle.Fill, Text = notes });
+            Button close = new Button { Text = "Schließen", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
+            Controls.Add(close);
+            AcceptButton = close;
+            CancelButton = close;
         }
     }
 }
