@@ -207,6 +207,7 @@ namespace MuSor.Tests
                 string path = ui.Mp3("Eins", artist: "Alt", genre: "Jazz");
                 ui.ListFolder();
                 DataGridViewRow row = Row(ui, "Eins");
+                Assert.Equal(Enumerable.Range(0, 14).Select(i => i < 8 || i > 12), ui.Files.Columns.Cast<DataGridViewColumn>().Select(c => c.ReadOnly));
                 ui.Files.CurrentCell = row.Cells[8];
 
                 row.Cells[8].Value = "Neu";

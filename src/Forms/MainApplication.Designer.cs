@@ -277,6 +277,7 @@ namespace IxroRix.MuSor.Framework.Forms
             this.dgvFiles.RowsRemoved += new System.Windows.Forms.DataGridViewRowsRemovedEventHandler(this.dgvFiles_RowsRemoved);
             this.dgvFiles.UserDeletedRow += new System.Windows.Forms.DataGridViewRowEventHandler(this.dgvFiles_UserDeletedRow);
             this.dgvFiles.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.dgvFiles_KeyPress);
+            this.dgvFiles.ColumnAdded += new System.Windows.Forms.DataGridViewColumnEventHandler(this.dgvFiles_ColumnAdded);
             //
             // contextMenuFiles
             //

@@ -190,6 +190,15 @@ namespace IxroRix.MuSor.Framework.Forms
         }
 
         /// <summary>
+        /// Only the tag columns 8 to 12 of the file list are edited in the grid; the columns are made
+        /// anew each time a table is bound.
+        /// </summary>
+        private void dgvFiles_ColumnAdded(object sender, DataGridViewColumnEventArgs e)
+        {
+            e.Column.ReadOnly = e.Column.Index < 8 || e.Column.Index > 12;
+        }
+
+        /// <summary>
         /// Compares the pressed combination, written as the hotkey dialog stores it, with the four
         /// hotkeys.
         /// </summary>
