@@ -125,9 +125,9 @@ namespace MuSor.Tests
         }
 
         /// <summary>Lists the music folder through the open-folder button, answering its dialogs.</summary>
-        public void ListFolder(string folder = null, DialogResult clearAnswer = DialogResult.No)
+        public void ListFolder(DialogResult clearAnswer = DialogResult.No)
         {
-            IxroRix.MuSor.Framework.Functions.Configuration.StoreLastFileFolder(folder ?? Music);
+            IxroRix.MuSor.Framework.Functions.Configuration.StoreLastFileFolder(Music);
             using (Answer(Confirm, clearAnswer))
             {
                 Click("tsButtonOpenFolder");

@@ -232,25 +232,19 @@ namespace IxroRix.MuSor.Framework.Forms
         {
             try
             {
-                List<DataRow> rows = null;
+                Dictionary<DataRow, string> rows = null;
                 this.Invoke((MethodInvoker)delegate()
                 {
-                    rows = _theFileTable.Rows.Cast<DataRow>().ToList();
+                    rows = _theFileTable.Rows.Cast<DataRow>().ToDictionary(row => row, row => Path.Combine(row[2].ToString(), row[1].ToString() + ".mp3"));
                 });
 
-                foreach (DataRow row in rows)
+                foreach (DataRow row in rows.Keys)
                 {
                     try
                     {
-                        string mp3Path = string.Empty;
-                        this.Invoke((MethodInvoker)delegate()
-                        {
-                            mp3Path = row.RowState == DataRowState.Detached ? string.Empty : Path.Combine(row[2].ToString(), row[1].ToString() + ".mp3");
-                        });
-
                         string length;
                         string bitrate;
-                        using (Mp3FileReader reader = new Mp3FileReader(mp3Path))
+                        using (Mp3FileReader reader = new Mp3FileReader(rows[row]))
                         {
                             length = string.Format("{0: HH:mm:ss}", default(DateTime) + reader.TotalTime);
                             bitrate = (reader.Mp3WaveFormat.AverageBytesPerSecond * 8 / 1000).ToString() + " kbps";
