@@ -138,16 +138,28 @@ namespace MuSor.Tests
         }
 
         [Fact]
-        public void TheNextTrackStartsAtTheEndOfATrack()
+        public void TheNextTrackStartsAtTheEndOfATrackAlsoAfterASeekCloseToIt()
         {
-            using (Ui ui = ListThree())
+            using (Ui ui = new Ui())
             {
-                Select(ui, 0);
+                ui.Mp3("Eins");
+                ui.Mp3("Zwei", "Delta"); // MPEG-2 Layer III, 16 kHz
+                ui.Mp3("Drei", "Delta");
+                ui.ListFolder();
+                int playing = ui.Files.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[1].Value.ToString() == "Zwei").Index;
+                Select(ui, playing);
+                System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
                 ui.Key(Keys.Return);
-                Ui.Until(() => ui.Get<int>("_PlayMp3FileIndex") == 1, 8000);
-                Ui.Until(() => ui.Window.Text.EndsWith(Name(ui, 1) + ".mp3"));
-                Assert.Equal(PlaybackState.Playing, ui.Device.PlaybackState);
-                Assert.True(ui.Reader.CurrentTime < ui.Reader.TotalTime);
+                for (int step = 0; step < 2; step++)
+                {
+                    playing = (playing + 1) % 3;
+                    Ui.Until(() => ui.Get<int>("_PlayMp3FileIndex") == playing, 8000);
+                    Assert.True(step > 0 || watch.Elapsed.TotalSeconds > 2, "das MPEG-2-Stück endet erst nach seinen gut 2 s");
+                    Ui.Until(() => ui.Window.Text.EndsWith(Name(ui, playing) + ".mp3") && ui.Device.PlaybackState == PlaybackState.Playing);
+                    Assert.True(ui.Reader.CurrentTime < ui.Reader.TotalTime);
+                    ui.Reader.CurrentTime = ui.Reader.TotalTime - TimeSpan.FromSeconds(0.05);
+                }
+                Ui.Until(() => ui.Get<int>("_PlayMp3FileIndex") == (playing + 1) % 3, 3000);
             }
         }
 

@@ -1,5 +1,6 @@
 // Stand-in for NAudio's Windows-only Mp3FileReader (the real one decodes through the Windows ACM codec).
 // Decodes the MP3 for real with the managed NLayer decoder and hands out 32-bit float PCM.
+// Once the decoder has no more data, Position is Length until the next seek, as the player's end-of-track test needs.
 using System;
 using NLayer;
 
@@ -12,6 +13,7 @@ namespace NAudio.Wave
         private readonly object readLock = new object();
         private readonly string fileName;
         private Mp3WaveFormat mp3WaveFormat;
+        private bool atEnd;
 
         public Mp3FileReader(string mp3FileName)
         {
@@ -42,7 +44,7 @@ namespace NAudio.Wave
 
         public override long Position
         {
-            get { lock (readLock) { return mpegFile.Position; } }
+            get { lock (readLock) { return atEnd ? Length : mpegFile.Position; } }
             set
             {
                 lock (readLock)
@@ -50,6 +52,7 @@ namespace NAudio.Wave
                     long position = Math.Max(0, Math.Min(value, Length));
                     position -= position % waveFormat.BlockAlign;
                     mpegFile.Position = position;
+                    atEnd = false;
                     // The decoder lands on the start of the frame; the rest of the way is decoded and dropped.
                     long skip = position - mpegFile.Position;
                     if (skip > 0)
@@ -64,7 +67,9 @@ namespace NAudio.Wave
         {
             lock (readLock)
             {
-                return mpegFile.ReadSamples(buffer, offset, count - count % waveFormat.BlockAlign);
+                int bytesRead = mpegFile.ReadSamples(buffer, offset, count - count % waveFormat.BlockAlign);
+                atEnd |= bytesRead == 0 && count >= waveFormat.BlockAlign;
+                return bytesRead;
             }
         }
 
