@@ -98,6 +98,36 @@ namespace MuSor.Tests
         }
 
         [Fact]
+        public void ContextMenuAndDeleteKeepTheOtherRowsTheTotalAndTheCounters()
+        {
+            using (Ui ui = WithFavourites("Eins", "Zwei", "Drei", "Vier", "Fuenf"))
+            {
+                Assert.Equal("Gesamtlänge:  00:00:30", ui.Text("labelGesamtlaengeFavoriten"));
+                ui.Favorites.CurrentCell = ui.Favorites.Rows[1].Cells[1];
+                ui.Click("entfernenToolStripMenuItem");
+                Assert.Equal(new[] { "Eins", "Drei", "Vier", "Fuenf" }, Column(ui.Favorites, 1));
+                Assert.Equal(new[] { "Zwei" }, Column(ui.Files, 1));
+                Ui.Until(() => ui.Text("labelGesamtlaengeFavoriten") == "Gesamtlänge:  00:00:26");
+                Assert.Equal("Tracks: 4", ui.Text("labelTrackCounterFav"));
+                Assert.Equal("Tracks: 1", ui.Text("labelTrackCounter"));
+
+                ui.Favorites.ClearSelection();
+                ui.Favorites.Rows[0].Selected = true;
+                ui.Favorites.Rows[2].Selected = true;
+                ui.Key(Keys.Delete, "dgvFavorites");
+                Assert.Equal(new[] { "Drei", "Fuenf" }, Column(ui.Favorites, 1));
+                Ui.Pump(300);
+                Assert.Equal("Gesamtlänge:  00:00:16", ui.Text("labelGesamtlaengeFavoriten"));
+
+                ui.Files.SelectAll();
+                ui.Click("zuFavoritenlisteHinzufügenToolStripMenuItem");
+                Assert.Equal(5, ui.Favorites.Rows.Count);
+                Assert.Equal("Tracks: 0", ui.Text("labelTrackCounter"));
+                Assert.Equal("Tracks: 5", ui.Text("labelTrackCounterFav"));
+            }
+        }
+
+        [Fact]
         public void ClearFavouritesEmptiesTheListAndTheTotal()
         {
             using (Ui ui = WithFavourites("Eins", "Zwei"))
@@ -182,8 +212,15 @@ namespace MuSor.Tests
                 Assert.True(File.Exists(Path.Combine(ui.Music, "Eins.mp3")));
                 Assert.Equal(expected, File.ReadAllLines(Path.Combine(target, "00_IxroRix_MuSor_Wiedergabeliste.m3u")));
                 Assert.Equal(new[] { target, target, target }, Column(ui.Favorites, 2));
+                Assert.Equal(new[] { "8 - Eins", "9 - Zwei", "10 - Drei" }, Column(ui.Favorites, 1));
                 Assert.Equal(3, ui.Favorites.Rows.Count);
                 Assert.Equal(target, Configuration.GetLastFavFolder());
+
+                Assert.Equal(0, ui.Files.Rows.Count);
+                ui.Favorites.CurrentCell = ui.Favorites.Rows[2].Cells[1];
+                ui.Call("dgvFavorites_CellDoubleClick", ui.Favorites, new DataGridViewCellEventArgs(1, 2));
+                Assert.Equal(NAudio.Wave.PlaybackState.Playing, ui.Device.PlaybackState);
+                Assert.EndsWith("10 - Drei.mp3", ui.Window.Text);
             }
         }
 
@@ -238,6 +275,7 @@ namespace MuSor.Tests
                 Assert.Equal(9, File.ReadAllLines(Path.Combine(target, "00_IxroRix_MuSor_Wiedergabeliste.m3u")).Length);
                 Assert.Equal(System.Drawing.Color.Red, ui.Favorites.Rows[8].DefaultCellStyle.ForeColor);
                 Assert.Equal(target, ui.Favorites.Rows[0].Cells[2].Value);
+                Assert.Equal("01 - Eins", ui.Favorites.Rows[0].Cells[1].Value);
                 Assert.Equal("Tracks: 10", ui.Text("labelTrackCounterFav"));
             }
         }

@@ -722,9 +722,10 @@ namespace IxroRix.MuSor.Framework.Forms
                                             // overwritten.
                                             System.IO.File.Copy(dgvPath, theNewFile,true  );
 
-                                            // From here on, the row's folder points at the copy in
-                                            // the target folder.
+                                            // From here on, the row's folder and name point at the
+                                            // copy in the target folder.
                                             dgvFavorites.Rows[row.Index].Cells[2].Value = isPath;
+                                            dgvFavorites.Rows[row.Index].Cells[1].Value = System.IO.Path.GetFileNameWithoutExtension(theNewFile);
 
                                             // The source file's attributes, read before the copy,
                                             // are set on the copy.

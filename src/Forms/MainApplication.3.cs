@@ -407,9 +407,10 @@ namespace IxroRix.MuSor.Framework.Forms
                             // File.Move throws if the target already exists or the source is
                             // missing. The catch below then marks the row red.
                             File.Move(currentMp3File, moveToMp3File);
-                            // The row is pointed at the new folder so later playback and duration
-                            // reads find the moved file.
+                            // The row is pointed at the new folder and name so later playback and
+                            // duration reads find the moved file.
                             dgvFavorites.Rows[row.Index].Cells[2].Value = verschiebeOrdner;
+                            dgvFavorites.Rows[row.Index].Cells[1].Value = Path.GetFileNameWithoutExtension(moveToMp3File);
 
                             File.SetAttributes(moveToMp3File, fa);
 
@@ -566,8 +567,8 @@ namespace IxroRix.MuSor.Framework.Forms
 
         #region "Titellängen Favoriten"
         /// <summary>
-        /// The thread only resets the total and posts the work back to the grid's UI thread with
-        /// BeginInvoke. The MP3 files are therefore read on the UI thread, one row after another.
+        /// The thread only posts the work back to the grid's UI thread with BeginInvoke. The total
+        /// is reset and the MP3 files are read there, one row after another.
         /// </summary>
         private void addMp3DurationFav()
         {
@@ -575,21 +576,14 @@ namespace IxroRix.MuSor.Framework.Forms
             {
                 this.durationFavThread = new Thread( () =>
                         {
-                        try
-                        {
-                            // The total is reset before the rows are summed again, so repeated
-                            // calls do not add up twice.
-                            _GesamtlaengeDgvFavorites = new System.TimeSpan(0);
-                        }
-                        catch
-                        {
-                        }
-
                         NAudio.Wave.Mp3FileReader tempreader = null;
 
                             dgvFavorites.BeginInvoke(new Action(
                             () =>
                             {
+                                // The total is reset right before the rows are summed again, so
+                                // repeated calls do not add up twice.
+                                _GesamtlaengeDgvFavorites = new System.TimeSpan(0);
                                 try
                                 {
                                     foreach (DataGridViewRow row in dgvFavorites.Rows)
@@ -604,9 +598,8 @@ namespace IxroRix.MuSor.Framework.Forms
                                             // without ".mp3", the same layout used for playing and
                                             // moving.
                                             tempreader = new Mp3FileReader(row.Cells[2].Value.ToString() + "\\" + row.Cells[1].Value.ToString() +".mp3");
-                                            // DoEvents keeps the form responsive while each file
-                                            // is opened, and lets the queued label updates run.
-                                            Application.DoEvents();
+                                            // No DoEvents here: a second queued call would run
+                                            // inside this loop and its sum would be added to this one.
                                             Thread.Sleep(1);
 
                                             // TotalTime is read before the reader is disposed.

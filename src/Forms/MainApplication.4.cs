@@ -535,7 +535,10 @@ namespace IxroRix.MuSor.Framework.Forms
                     dgvFiles.Rows[dgvFiles.CurrentRow.Index].Cells[0].Value = _musicIconImageDontPlaying;
                 }
                 catch { }
-                _PlayMp3FileIndex = dgvFiles.CurrentRow.Index;
+                if (dgvFiles.CurrentRow != null)
+                {
+                    _PlayMp3FileIndex = dgvFiles.CurrentRow.Index;
+                }
 
                 this.audioFileReader = new NAudio.Wave.AudioFileReader(Path.Combine(dgvFavorites.Rows[dgvFavorites.CurrentRow.Index].Cells[2].Value.ToString(),
                                       dgvFavorites.Rows[dgvFavorites.CurrentRow.Index].Cells[1].Value.ToString() + ".mp3"));
@@ -958,6 +961,9 @@ namespace IxroRix.MuSor.Framework.Forms
                 doSearchFavs(_theFavTable, textBoxSuchenFavList, dgvFavorites);
             }
             catch { }
+
+            labelTrackCounter.Text = "Tracks: " + _theFileTable.Rows.Count;
+            labelTrackCounterFav.Text = "Tracks: " + dgvFavorites.Rows.Count;
         }
 
         private void tsButtonMoveUp_Click(object sender, EventArgs e)
@@ -1124,11 +1130,6 @@ namespace IxroRix.MuSor.Framework.Forms
                     {
                     }
                 }
-
-                foreach (DataGridViewRow dgv in dgvFavorites.SelectedRows)
-                {
-                    dgvFavorites.Rows.Remove(dgv);
-                }
             }
             catch { }
 
@@ -1143,6 +1144,18 @@ namespace IxroRix.MuSor.Framework.Forms
                 {
                 }
             }
+
+            // Gesamtlänge und Zähler wie beim Entfernen über die Werkzeugleiste
+            if (dgvFavorites.Rows.Count > 0)
+            {
+                addMp3DurationFav();
+            }
+            else
+            {
+                labelGesamtlaengeFavoriten.Text = "Gesamtlänge: 00:00:00";
+            }
+            labelTrackCounterFav.Text = "Tracks: " + dgvFavorites.Rows.Count.ToString();
+            labelTrackCounter.Text = "Tracks: " + _theFileTable.Rows.Count.ToString();
         }
         #endregion
     }
