@@ -95,7 +95,7 @@ namespace MuSor.Tests
         {
             using (Ui ui = new Ui())
             {
-                foreach (string name in new[] { "Anna", "Bert", "Carl", "Dora", "Emil" })
+                foreach (string name in new[] { "Anna", "Bert", "Carl", "Dora", "Emil", "Hans" })
                 {
                     ui.Mp3(name);
                 }
@@ -103,28 +103,42 @@ namespace MuSor.Tests
 
                 SelectOnly(ui, "Bert");
                 ui.Click("tsButtonRemoveMp3");
-                Assert.Equal(new[] { "Anna", "Carl", "Dora", "Emil" }, Names(ui.Files));
-                Assert.Equal("Tracks: 4", ui.Text("labelTrackCounter"));
+                Assert.Equal(new[] { "Anna", "Carl", "Dora", "Emil", "Hans" }, Names(ui.Files));
+                Assert.Equal("Tracks: 5", ui.Text("labelTrackCounter"));
 
                 SelectOnly(ui, "Carl");
                 ui.Key(Keys.Delete);
-                Assert.Equal(new[] { "Anna", "Dora", "Emil" }, Names(ui.Files));
-                Assert.Equal("Tracks: 3", ui.Text("labelTrackCounter"));
+                Assert.Equal(new[] { "Anna", "Dora", "Emil", "Hans" }, Names(ui.Files));
+                Assert.Equal("Tracks: 4", ui.Text("labelTrackCounter"));
 
-                ui.Get<TextBox>("textBoxSuchenFileList").Text = "a";
-                ui.Call("doSearchFiles", ui.Get<System.Data.DataTable>("_theFileTable"), ui.Get<TextBox>("textBoxSuchenFileList"), ui.Files);
-                Ui.Pump(100);
-                Assert.Equal(new[] { "Anna", "Dora" }, Names(ui.Files));
+                // Hans goes through the favourites to the end of the table, behind Emil, whom the search hides.
+                SelectOnly(ui, "Hans");
+                ui.Key(Keys.Control | Keys.Return);
+                ui.Favorites.Rows[0].Selected = true;
+                ui.Key(Keys.Delete, "dgvFavorites");
+                Search(ui, "a");
+                Assert.Equal(new[] { "Anna", "Dora", "Hans" }, Names(ui.Files));
                 SelectOnly(ui, "Dora");
                 ui.Click("tsButtonRemoveMp3");
+                Assert.Equal(new[] { "Anna", "Hans" }, Names(ui.Files));
+                SelectOnly(ui, "Hans");
+                ui.Key(Keys.Delete);
                 Assert.Equal(new[] { "Anna" }, Names(ui.Files));
                 Assert.Equal("Tracks: 2", ui.Text("labelTrackCounter"));
+                SelectOnly(ui, "Anna");
+                ui.Click("tsButtonRemoveMp3");
+                Assert.Equal("Tracks: 1", ui.Text("labelTrackCounter"));
 
-                ui.Get<TextBox>("textBoxSuchenFileList").Text = "";
-                ui.Call("doSearchFiles", ui.Get<System.Data.DataTable>("_theFileTable"), ui.Get<TextBox>("textBoxSuchenFileList"), ui.Files);
-                Ui.Pump(100);
-                Assert.Equal(new[] { "Anna", "Emil" }, Names(ui.Files));
+                Search(ui, "");
+                Assert.Equal(new[] { "Emil" }, Names(ui.Files));
             }
+        }
+
+        private static void Search(Ui ui, string text)
+        {
+            ui.Get<TextBox>("textBoxSuchenFileList").Text = text;
+            ui.Call("doSearchFiles", ui.Get<System.Data.DataTable>("_theFileTable"), ui.Get<TextBox>("textBoxSuchenFileList"), ui.Files);
+            Ui.Pump(100);
         }
 
         [Fact]

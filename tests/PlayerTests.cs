@@ -208,6 +208,9 @@ namespace MuSor.Tests
                 at(20);
                 ui.Key(Keys.Right, "trackBarPlayTime");
                 Assert.Equal(35, position());
+                at(20);
+                ui.Key(Keys.Left, "trackBarPlayTime");
+                Assert.Equal(14, position());
 
                 ui.Call("trackBarPlayTime_MouseUp", slider, new MouseEventArgs(MouseButtons.Left, 1, slider.Width / 4, 5, 0));
                 Assert.InRange(position(), slider.Maximum / 4 - 1, slider.Maximum / 4 + 1);

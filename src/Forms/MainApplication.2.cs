@@ -462,7 +462,7 @@ namespace IxroRix.MuSor.Framework.Forms
                         try
                         {
                             /* Wurden alle Einträge markiert, dann hat die folgende Route keinen Sinn */
-                            if (this.dgvFiles.SelectedRows.Count == this.dgvFiles.Rows.Count)
+                            if (this.dgvFiles.SelectedRows.Count == _theFileTable.Rows.Count)
                             {
                                 _theFileTable.Clear();
                                 dgvFiles.DataSource = _theFileTable;
@@ -869,7 +869,7 @@ namespace IxroRix.MuSor.Framework.Forms
 
                                 try
                                 {
-                                    if (searchActive == true)
+                                    if (searchActiveFav == true)
                                     {
                                         try
                                         {
@@ -1024,9 +1024,9 @@ namespace IxroRix.MuSor.Framework.Forms
                                         // genre. Example: "bea" matches the artist "The Beatles".
                                         if (theTextBox.Text.LongCount() > 0)
                                         {
-                                            // searchActive is one flag for both lists and holds
-                                            // the state of whichever search ran last.
-                                            // searchInFiles tells which list that was.
+                                            // searchActive holds the file list's search state,
+                                            // searchActiveFav the favourites'. searchInFiles
+                                            // tells which list was searched last.
                                             searchActive = true;
                                             System.Data.DataTable dgvTable = new DataTable("SEARCH TABLE");
 
@@ -1128,7 +1128,7 @@ namespace IxroRix.MuSor.Framework.Forms
                                 {
                                     if (theTextBox.Text.LongCount() > 0)
                                     {
-                                        searchActive = true;
+                                        searchActiveFav = true;
                                         System.Data.DataTable dgvTable = new DataTable("SEARCH TABLE");
 
                                         searchInFiles = false;
@@ -1166,7 +1166,7 @@ namespace IxroRix.MuSor.Framework.Forms
                                     }
                                     else if (theTextBox.Text.LongCount() == 0)
                                     {
-                                        searchActive       = false;
+                                        searchActiveFav    = false;
                                         theView.DataSource = _theFavTable;
                                         Process.GetCurrentProcess().PriorityClass = ProcessPriorityClass.Normal;
 

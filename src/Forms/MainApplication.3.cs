@@ -946,7 +946,7 @@ namespace IxroRix.MuSor.Framework.Forms
                             {
                                 // While a search is active, grid indexes need not match table
                                 // indexes. The row is therefore looked up by the id in column 13.
-                                if ( searchActive )
+                                if ( searchActiveFav )
                                 {
                                     #region "IndexNummer suche über Column 13"
                                     try

@@ -371,7 +371,7 @@ namespace IxroRix.MuSor.Framework.Forms
                 try
                 {
                     // if all Rows removed
-                    if (dgvFiles.SelectedRows.Count == dgvFiles.Rows.Count)
+                    if (dgvFiles.SelectedRows.Count == _theFileTable.Rows.Count)
                     {
                         // With every row selected, the table is cleared and the grid unbound in
                         // one step instead of removing rows one by one.

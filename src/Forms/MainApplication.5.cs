@@ -425,7 +425,7 @@ namespace IxroRix.MuSor.Framework.Forms
 
         private void trackBarPlayTime_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.Control && e.KeyData == Keys.Left)
+            if (e.KeyData == Keys.Left)
             {
                 try
                 {

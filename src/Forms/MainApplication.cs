@@ -37,6 +37,7 @@ namespace IxroRix.MuSor.Framework.Forms
         private bool _isRandom;
         private bool _isDemo;
         private bool searchActive;
+        private bool searchActiveFav;
         private bool searchInFiles;
         private bool _removingAllowed;
         private bool _AudioOff;
@@ -995,7 +996,6 @@ namespace IxroRix.MuSor.Framework.Forms
                         try
                         {
                             Thread.Sleep(1);
-                            Application.DoEvents();
                         }
                         catch
                         {
@@ -1086,7 +1086,6 @@ namespace IxroRix.MuSor.Framework.Forms
                                         // Gives the UI thread time to run the queued resets above
                                         // before _PlayMp3FileIndex changes. Those lambdas read the
                                         // field when they run, not when they are queued.
-                                        Application.DoEvents();
                                         Thread.Sleep(60);
                                         Thread.Sleep(60);
                                         Thread.Sleep(60);
@@ -1138,8 +1137,6 @@ namespace IxroRix.MuSor.Framework.Forms
                                         {
                                             
                                             waveOutDevice = new NAudio.Wave.WaveOut();
-                                    
-                                            Application.DoEvents();
 
                                             Thread.Sleep(75);
                                             Thread.Sleep(75);
