@@ -160,6 +160,26 @@ namespace MuSor.Tests
                     ui.Reader.CurrentTime = ui.Reader.TotalTime - TimeSpan.FromSeconds(0.05);
                 }
                 Ui.Until(() => ui.Get<int>("_PlayMp3FileIndex") == (playing + 1) % 3, 3000);
+
+                // Each double-click starts a play-time loop; only the last one may move on, once.
+                for (int start = 1; start <= 6; start++)
+                {
+                    Select(ui, start % 3);
+                    ui.Call("dgvFiles_MouseDoubleClick", ui.Files, new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0));
+                }
+                Ui.Pump(100);
+                ui.Reader.CurrentTime = ui.Reader.TotalTime - TimeSpan.FromSeconds(0.05);
+                Ui.Until(() => ui.Get<int>("_PlayMp3FileIndex") == 1, 3000);
+                Ui.Pump(800);
+                Assert.Equal(1, ui.Get<int>("_PlayMp3FileIndex"));
+                Assert.EndsWith(Name(ui, 1) + ".mp3", ui.Window.Text);
+                Assert.Equal(PlaybackState.Playing, ui.Device.PlaybackState);
+
+                ui.Get<CheckBox>("cbxRandom").Checked = true;
+                ui.Reader.CurrentTime = ui.Reader.TotalTime - TimeSpan.FromSeconds(0.05);
+                Ui.Until(() => ui.Get<System.Collections.Generic.List<int>>("_lastPlayedList").Count > 0, 3000);
+                Ui.Pump(800);
+                Assert.Equal(new[] { 1 }, ui.Get<System.Collections.Generic.List<int>>("_lastPlayedList"));
             }
         }
 

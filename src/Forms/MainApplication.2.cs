@@ -26,9 +26,15 @@ namespace IxroRix.MuSor.Framework.Forms
                 {
                     try
                     {
-                        // Priority is raised for the listing and set back to Normal both after the
-                        // switch and in the outer catch.
-                        Process.GetCurrentProcess().PriorityClass = ProcessPriorityClass.High;
+                        // Priority is raised for the listing where the system allows it, and set
+                        // back to Normal both after the switch and in the outer catch.
+                        try
+                        {
+                            Process.GetCurrentProcess().PriorityClass = ProcessPriorityClass.High;
+                        }
+                        catch
+                        {
+                        }
                         bool               doTagInfo = false;
                         FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
                         try
@@ -288,8 +294,7 @@ namespace IxroRix.MuSor.Framework.Forms
                                 // device stop, reader close, then the UI reset. Each step waits
                                 // 150 ms while pumping messages before the next one starts.
                                 stopshowPlaytime     = true;
-                                // Setting the field to null drops only the reference; it does not
-                                // end a running thread.
+                                // A loop runs only while it is this field, so null ends it too.
                                 myVisualPlayingThread = null;
                             }
                             catch

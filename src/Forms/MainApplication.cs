@@ -667,8 +667,8 @@ namespace IxroRix.MuSor.Framework.Forms
                         try
                         {
 
-                            // Clearing the reference does not end the thread. Only the
-                            // stopshowPlaytime flag does.
+                            // A loop runs only while it is myVisualPlayingThread, so clearing
+                            // the reference ends it as well as the flag does.
                             myVisualPlayingThread = null;
                         }
                         catch
@@ -901,9 +901,9 @@ namespace IxroRix.MuSor.Framework.Forms
         #region showPlaytime
         /// <summary>
         /// Starts the loop that updates the elapsed label, the slider and the remaining label, and
-        /// that moves on to the next track when one ends. It runs until stopshowPlaytime is true.
-        /// Callers set that flag before they drop the old thread reference, so only one loop keeps
-        /// updating the controls.
+        /// that moves on to the next track when one ends. It runs until stopshowPlaytime is true or
+        /// a later call has replaced it as myVisualPlayingThread, so only one loop keeps updating
+        /// the controls.
         /// </summary>
         private void showPlaytime()
         {
@@ -912,7 +912,7 @@ namespace IxroRix.MuSor.Framework.Forms
                 myVisualPlayingThread = new Thread(() =>
                 {
 
-                    while (stopshowPlaytime == false)
+                    while (stopshowPlaytime == false && myVisualPlayingThread == Thread.CurrentThread)
                     {
 
                         try
