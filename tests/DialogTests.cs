@@ -57,6 +57,7 @@ namespace MuSor.Tests
             {
                 string first = ui.Mp3("Eins", artist: "A", title: "Erster");
                 string second = ui.Mp3("Zwei", artist: "B", title: "Zweiter");
+                string gone = ui.Mp3("Drei");
                 ui.ListFolder();
                 ui.Files.SelectAll();
 
@@ -67,28 +68,31 @@ namespace MuSor.Tests
                         return false;
                     }
                     DataGridView grid = Field<DataGridView>(form, "dgvFiles");
-                    Assert.Equal(2, grid.Rows.Count);
+                    Assert.Equal(3, grid.Rows.Count);
                     grid.CurrentCell = grid.Rows[0].Cells["ColumnInterpret"];
                     grid.EndEdit();
                     grid.Rows[0].Cells["ColumnInterpret"].Value = "Gemeinsam";
                     Field<ToolStripMenuItem>(form, "cmsItemFuerAlleUebernehmen").PerformClick();
                     grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["ColumnName"].Value.ToString() == "Zwei").Cells["ColumnJahr"].Value = "1999";
+                    File.Delete(gone);
                     form.BeginInvoke((Action)(() =>
                     {
                         Field<Button>(form, "btnSpeichern").PerformClick();
                         Field<Button>(form, "btnAbbrechen").PerformClick();
                     }));
                     return true;
-                }, DialogResult.Yes, DialogResult.Yes))
+                }, DialogResult.Yes, DialogResult.Yes, DialogResult.Yes))
                 {
                     ui.Click("iD3TagsBearbeitenToolStripMenuItem");
                 }
 
+                // The file that could not be written is named, the others are saved.
+                Assert.Contains(Ui.Messages, m => m.StartsWith("Die ID3 Tags dieser Dateien konnten nicht gespeichert werden:") && m.Contains("Drei.mp3") && !m.Contains("Zwei.mp3"));
                 Assert.Equal("Gemeinsam", Ui.Tag(first, "TPE1"));
                 Assert.Equal("Gemeinsam", Ui.Tag(second, "TPE1"));
                 Assert.Equal("Zweiter", Ui.Tag(second, "TIT2"));
                 Assert.Equal("1999", Ui.Tag(second, "TDRC"));
-                Assert.All(ui.Files.Rows.Cast<DataGridViewRow>(), r => Assert.Equal("Gemeinsam", r.Cells[8].Value));
+                Assert.All(ui.Files.Rows.Cast<DataGridViewRow>().Where(r => r.Cells[1].Value.ToString() != "Drei"), r => Assert.Equal("Gemeinsam", r.Cells[8].Value));
             }
         }
 

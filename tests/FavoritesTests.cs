@@ -51,6 +51,7 @@ namespace MuSor.Tests
                 Assert.Equal("Tracks: 2", ui.Text("labelTrackCounter"));
                 Assert.Equal("Tracks: 1", ui.Text("labelTrackCounterFav"));
 
+                ui.Files.Sort(ui.Files.Columns[1], System.ComponentModel.ListSortDirection.Descending);
                 ui.Files.ClearSelection();
                 ui.Files.Rows[0].Selected = true;
                 string second = ui.Files.Rows[0].Cells[1].Value.ToString();
@@ -58,6 +59,7 @@ namespace MuSor.Tests
                 Assert.Equal(new[] { "Drei", second }, Column(ui.Favorites, 1));
                 Assert.Equal(new[] { "00000", "00001" }, Column(ui.Favorites, 0));
                 Assert.Equal(1, ui.Files.Rows.Count);
+                Assert.NotEqual(second, ui.Files.Rows[0].Cells[1].Value);
                 Assert.Equal(second == "Eins" ? "Gesamtlänge:  00:01:03" : "Gesamtlänge:  00:01:05", ui.Text("labelGesamtlaengeFavoriten"));
             }
         }
@@ -124,6 +126,53 @@ namespace MuSor.Tests
                 Assert.Equal(5, ui.Favorites.Rows.Count);
                 Assert.Equal("Tracks: 0", ui.Text("labelTrackCounter"));
                 Assert.Equal("Tracks: 5", ui.Text("labelTrackCounterFav"));
+            }
+        }
+
+        [Fact]
+        public void SortedOrSearchedFavouritesGiveBackExactlyTheSelectedRows()
+        {
+            using (Ui ui = WithFavourites("Anna", "Bert", "Carl", "Dora", "Emil", "Fritz", "Hans", "Ida", "Jana", "Karl"))
+            {
+                Action<string[]> select = names =>
+                {
+                    DataGridViewRow[] rows = ui.Favorites.Rows.Cast<DataGridViewRow>().Where(r => names.Contains(r.Cells[1].Value.ToString())).ToArray();
+                    ui.Favorites.CurrentCell = rows[0].Cells[1];
+                    ui.Favorites.ClearSelection();
+                    foreach (DataGridViewRow row in rows)
+                    {
+                        row.Selected = true;
+                    }
+                };
+                Action<string> search = text =>
+                {
+                    ui.Get<TextBox>("textBoxSuchenFavList").Text = text;
+                    ui.Call("doSearchFavs", ui.Get<System.Data.DataTable>("_theFavTable"), ui.Get<TextBox>("textBoxSuchenFavList"), ui.Favorites);
+                    Ui.Pump(100);
+                };
+                Func<string[]> inTable = () => ui.Get<System.Data.DataTable>("_theFavTable").Rows.Cast<System.Data.DataRow>().Select(r => r[1].ToString()).OrderBy(n => n).ToArray();
+
+                ui.Favorites.Sort(ui.Favorites.Columns[1], System.ComponentModel.ListSortDirection.Descending);
+                select(new[] { "Emil" });
+                ui.Click("tsButtonRemoveFileFromFavList");
+                select(new[] { "Carl" });
+                ui.Key(Keys.Delete, "dgvFavorites");
+                select(new[] { "Fritz" });
+                ui.Click("entfernenToolStripMenuItem");
+                Assert.Equal(new[] { "Anna", "Bert", "Dora", "Hans", "Ida", "Jana", "Karl" }, inTable());
+                Assert.Equal(new[] { "Carl", "Emil", "Fritz" }, Column(ui.Files, 1).OrderBy(n => n));
+
+                search("a");
+                select(new[] { "Anna", "Dora" });
+                ui.Click("tsButtonRemoveFileFromFavList");
+                search("a");
+                select(new[] { "Hans", "Ida" });
+                ui.Key(Keys.Delete, "dgvFavorites");
+                search("a");
+                select(new[] { "Jana", "Karl" });
+                ui.Click("entfernenToolStripMenuItem");
+                Assert.Equal(new[] { "Bert" }, inTable());
+                Assert.Equal(9, ui.Get<System.Data.DataTable>("_theFileTable").Rows.Count);
             }
         }
 

@@ -37,13 +37,14 @@ namespace MuSor.Tests
                 ui.Mp3("01.Intro", "Alpha", "Künstler", "Anfang", "Platte", "1", "Rock");
                 ui.Mp3("Tief", "Beta", folder: Path.Combine(ui.Music, "Unterordner"), repeat: 2);
                 File.WriteAllText(Path.Combine(ui.Music, "Notiz.txt"), "kein MP3");
-                File.WriteAllText(Path.Combine(ui.Music, "Gross.MP3"), "anders geschrieben");
+                File.Move(ui.Mp3("Gross", artist: "Laut"), Path.Combine(ui.Music, "Gross.MP3"));
 
                 ui.ListFolder();
 
                 Assert.Equal(ui.Music, Configuration.GetLastFileFolder());
-                Assert.Equal(new[] { "01.Intro", "Tief" }, Names(ui.Files));
-                Assert.Equal("Tracks: 2", ui.Text("labelTrackCounter"));
+                Assert.Equal(new[] { "01.Intro", "Gross", "Tief" }, Names(ui.Files));
+                Assert.Equal("Laut", Row(ui, "Gross").Cells[8].Value);
+                Assert.Equal("Tracks: 3", ui.Text("labelTrackCounter"));
                 DataGridViewRow intro = Row(ui, "01.Intro");
                 Assert.Equal(ui.Music, intro.Cells[2].Value);
                 Assert.Equal(Math.Round(new FileInfo(Path.Combine(ui.Music, "01.Intro.mp3")).Length / 1024d / 1024, 2).ToString() + " MB", intro.Cells[3].Value);
@@ -54,10 +55,11 @@ namespace MuSor.Tests
                 Assert.Equal(Path.Combine(ui.Music, "Unterordner"), Row(ui, "Tief").Cells[2].Value);
 
                 ui.ListFolder(clearAnswer: DialogResult.No);
-                Assert.Equal("Tracks: 4", ui.Text("labelTrackCounter"));
+                Assert.Equal("Tracks: 6", ui.Text("labelTrackCounter"));
+                Assert.Equal(3, ui.Get<ProgressBar>("progressBarStatus").Value);
                 ui.ListFolder(clearAnswer: DialogResult.Yes);
-                Assert.Equal("Tracks: 2", ui.Text("labelTrackCounter"));
-                Assert.Equal(2, ui.Files.Rows.Count);
+                Assert.Equal("Tracks: 3", ui.Text("labelTrackCounter"));
+                Assert.Equal(3, ui.Files.Rows.Count);
             }
         }
 
@@ -100,6 +102,8 @@ namespace MuSor.Tests
                     ui.Mp3(name);
                 }
                 ui.ListFolder();
+                // A sorted grid no longer shares its row indexes with the table.
+                ui.Files.Sort(ui.Files.Columns[1], System.ComponentModel.ListSortDirection.Descending);
 
                 SelectOnly(ui, "Bert");
                 ui.Click("tsButtonRemoveMp3");

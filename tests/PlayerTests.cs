@@ -63,6 +63,12 @@ namespace MuSor.Tests
                 ui.Key(Keys.Control | Keys.Return);
                 string favourite = ui.Favorites.Rows[0].Cells[1].Value.ToString();
                 ui.Favorites.CurrentCell = ui.Favorites.Rows[0].Cells[1];
+                ui.Key(Keys.Return, "dgvFavorites");
+                Assert.EndsWith(favourite + ".mp3", ui.Window.Text);
+                Assert.Equal(PlaybackState.Playing, ui.Device.PlaybackState);
+
+                Select(ui, 0);
+                ui.Key(Keys.Return);
                 ui.Call("dgvFavorites_CellDoubleClick", ui.Favorites, new DataGridViewCellEventArgs(1, 0));
                 Assert.EndsWith(favourite + ".mp3", ui.Window.Text);
                 Assert.Equal(PlaybackState.Playing, ui.Device.PlaybackState);
@@ -180,6 +186,15 @@ namespace MuSor.Tests
                 Ui.Until(() => ui.Get<System.Collections.Generic.List<int>>("_lastPlayedList").Count > 0, 3000);
                 Ui.Pump(800);
                 Assert.Equal(new[] { 1 }, ui.Get<System.Collections.Generic.List<int>>("_lastPlayedList"));
+
+                // A next file that can no longer be read is skipped.
+                ui.Get<CheckBox>("cbxRandom").Checked = false;
+                Select(ui, 0);
+                ui.Key(Keys.Return);
+                System.IO.File.Delete(System.IO.Path.Combine(ui.Music, Name(ui, 1) + ".mp3"));
+                ui.Reader.CurrentTime = ui.Reader.TotalTime - TimeSpan.FromSeconds(0.05);
+                Ui.Until(() => ui.Get<int>("_PlayMp3FileIndex") == 2 && ui.Device != null && ui.Device.PlaybackState == PlaybackState.Playing, 3000);
+                Assert.EndsWith(Name(ui, 2) + ".mp3", ui.Window.Text);
             }
         }
 

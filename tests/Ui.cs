@@ -22,6 +22,8 @@ namespace MuSor.Tests
         public readonly string Root = Path.Combine(Path.GetTempPath(), "musor-test-" + Guid.NewGuid().ToString("N"));
         public readonly string Music;
         public MainApplication Window;
+        /// <summary>The texts of the message boxes that Answer has answered.</summary>
+        public static readonly List<string> Messages = new List<string>();
 
         public Ui(bool withWindow = true)
         {
@@ -186,6 +188,7 @@ namespace MuSor.Tests
                     done.Add(form);
                     if (form.GetType().Name == "MessageBoxForm")
                     {
+                        Messages.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
                         form.DialogResult = answers.Count > 0 ? answers.Dequeue() : DialogResult.OK;
                         Button button = Controls(form).OfType<Button>().FirstOrDefault(b => b.DialogResult == form.DialogResult);
                         if (button != null)

@@ -125,13 +125,14 @@ namespace IxroRix.MuSor.Framework.Forms
 
         /// <summary>
         /// Writes each grid row to its file. A row that throws is skipped and the loop goes on with
-        /// the next one. No is the default button.
+        /// the next one; the skipped files are named afterwards. No is the default button.
         /// </summary>
         private void btnSpeichern_Click(object sender, EventArgs e)
         {
             if (MessageBox.Show("Wollen Sie die Änderungen wirklich speichern?", "IxroRix MusSor - ID3 Tagger", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 Mp3File mp3File;
+                List<string> nichtGespeichert = new List<string>();
                 foreach (DataGridViewRow dr in dgvFiles.Rows)
                 {
                     try
@@ -150,7 +151,14 @@ namespace IxroRix.MuSor.Framework.Forms
                         mp3File.Update();
                         mp3File.Update();
                     }
-                    catch { }
+                    catch
+                    {
+                        nichtGespeichert.Add(Convert.ToString(dr.Cells["ColumnFullPfad"].Value));
+                    }
+                }
+                if (nichtGespeichert.Count > 0)
+                {
+                    MessageBox.Show("Die ID3 Tags dieser Dateien konnten nicht gespeichert werden:" + Environment.NewLine + string.Join(Environment.NewLine, nichtGespeichert), "IxroRix MusSor - ID3 Tagger", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }

@@ -95,11 +95,10 @@ namespace IxroRix.MuSor.Framework.Forms
 	                                {
                                         String file = theFile;
 
-                                            // This check is case-sensitive and looks at the whole
-                                            // path, while the check below compares the extension
-                                            // in any case. A file is listed only if it passes
-                                            // both.
-                                            if (file.Contains(".mp3"))
+                                            // Both this check on the whole path and the check below
+                                            // on the extension ignore case, so "Song.MP3" is
+                                            // listed too.
+                                            if (file.ToLower().Contains(".mp3"))
                                             {
                                                 String artist   = string.Empty;
                                                 String titel    = string.Empty;
@@ -176,7 +175,7 @@ namespace IxroRix.MuSor.Framework.Forms
                                                         _theFileTable.Rows.Add(new Object[] { _musicIconImageDontPlaying, fileName, information.DirectoryName, fileLengthInMB.ToString() + " MB", information.CreationTime, information.LastWriteTime, length, "", artist, titel, album, track, genre, Guid.NewGuid().ToString() });
                                                         try
                                                         {
-                                                            progressBarStatus.Value = _theFileTable.Rows.Count + 1;
+                                                            progressBarStatus.Value = progressBarStatus.Value + 1;
                                                         }
                                                         catch
                                                         {}
@@ -514,9 +513,9 @@ namespace IxroRix.MuSor.Framework.Forms
                                             try
                                             {
                                                 // Without a search, the grid is bound to
-                                                // _theFileTable itself, and the grid row index is
-                                                // used directly as the table row index.
-                                                _theFileTable.Rows.RemoveAt(row.Index);
+                                                // _theFileTable itself; the row's bound item is
+                                                // its table row, also when a column is sorted.
+                                                _theFileTable.Rows.Remove(((DataRowView)row.DataBoundItem).Row);
                                                 try
                                                 {
                                                     if (_theFileTable.Rows.Count > 0)
@@ -901,9 +900,9 @@ namespace IxroRix.MuSor.Framework.Forms
                                     {
                                         try
                                         {
-                                            // Without a search, the grid row index is used as the
-                                            // table row index.
-                                            _theFavTable.Rows.RemoveAt(i);
+                                            // Without a search, the grid row's bound item is its
+                                            // table row, also when a column is sorted.
+                                            _theFavTable.Rows.Remove(((DataRowView)row.DataBoundItem).Row);
                                             try
                                             {
                                                 if (_theFavTable.Rows.Count > 0)
@@ -921,11 +920,6 @@ namespace IxroRix.MuSor.Framework.Forms
                                 }
                                 catch
                                 {}
-
-                                // Both searches run again so a filtered view reflects the moved
-                                // row.
-                                doSearchFiles(_theFileTable, textBoxSuchenFileList, dgvFiles);
-                                doSearchFavs(_theFavTable, textBoxSuchenFavList, dgvFavorites);
                             }
                             catch
                             {
@@ -968,6 +962,12 @@ namespace IxroRix.MuSor.Framework.Forms
                                 addMp3DurationFav();
                             }
                         }
+
+                        // Both searches run again once all selected rows are moved, so a
+                        // filtered view reflects them; rebinding inside the loop would detach
+                        // the selected rows still to come.
+                        doSearchFiles(_theFileTable, textBoxSuchenFileList, dgvFiles);
+                        doSearchFavs(_theFavTable, textBoxSuchenFavList, dgvFavorites);
 
                         foreach (DataGridViewRow row in dgvFavorites.Rows)
                         {
@@ -1067,6 +1067,7 @@ namespace IxroRix.MuSor.Framework.Forms
                                                 }
                                             }
                                             theView.DataSource = dgvTable;
+                                            Process.GetCurrentProcess().PriorityClass = ProcessPriorityClass.Normal;
                                         }
                                         else if (theTextBox.Text.LongCount() == 0)
                                         {
@@ -1168,6 +1169,7 @@ namespace IxroRix.MuSor.Framework.Forms
                                             }
                                         }
                                         theView.DataSource = dgvTable;
+                                        Process.GetCurrentProcess().PriorityClass = ProcessPriorityClass.Normal;
                                     }
                                     else if (theTextBox.Text.LongCount() == 0)
                                     {

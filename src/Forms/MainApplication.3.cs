@@ -764,13 +764,16 @@ namespace IxroRix.MuSor.Framework.Forms
                         #endregion //"Symbol heisst: dieser Song spielt NIX!"
 
 
-                        // The track to play is taken from dgvFiles' current row, and its index is
-                        // stored in _PlayMp3FileIndex.
-                        _PlayMp3FileIndex = dgvFiles.CurrentRow.Index;
+                        // The track to play is the favourite's current row, as on a double-click;
+                        // dgvFiles' current row index is stored in _PlayMp3FileIndex.
+                        if (dgvFiles.CurrentRow != null)
+                        {
+                            _PlayMp3FileIndex = dgvFiles.CurrentRow.Index;
+                        }
 
-                        audioFileReader = new NAudio.Wave.AudioFileReader(Path.Combine(dgvFiles.Rows[dgvFiles.CurrentRow.Index].Cells[2].Value.ToString(), dgvFiles.Rows[dgvFiles.CurrentRow.Index].Cells[1].Value.ToString() + ".mp3"));
+                        audioFileReader = new NAudio.Wave.AudioFileReader(Path.Combine(dgvFavorites.Rows[dgvFavorites.CurrentRow.Index].Cells[2].Value.ToString(), dgvFavorites.Rows[dgvFavorites.CurrentRow.Index].Cells[1].Value.ToString() + ".mp3"));
                         
-                        this.Text = _ApplicationNameTitleBar + "          ||          " + dgvFiles.Rows[dgvFiles.CurrentRow.Index].Cells[1].Value.ToString() +".mp3";
+                        this.Text = _ApplicationNameTitleBar + "          ||          " + dgvFavorites.Rows[dgvFavorites.CurrentRow.Index].Cells[1].Value.ToString() +".mp3";
 
 
                         // Init has to happen before Play. soundVolume runs in between so the track
@@ -977,10 +980,9 @@ namespace IxroRix.MuSor.Framework.Forms
                                     #region "Komplettliste abarbeiten..."
                                     try
                                     {
-                                        // Without a search, the grid index is used directly as the
-                                        // table index, which relies on both being in the same
-                                        // order.
-                                        _theFavTable.Rows.RemoveAt(deleteRow);
+                                        // Without a search, the grid row's bound item is its
+                                        // table row, also when a column is sorted.
+                                        _theFavTable.Rows.Remove(((DataRowView)selectedItem.DataBoundItem).Row);
                                         #region "Rowmode, normale Dateiliste - weil gefüllt"
                                         try
                                         {
@@ -1008,16 +1010,6 @@ namespace IxroRix.MuSor.Framework.Forms
                             #endregion //"Suchmode berücksichtigen"
 
                             #endregion //"Zeilen entfernen..."
-
-                            #region "Source-DGV bestücken"
-                            try
-                            {
-                                dgvFavorites.DataSource = _theFavTable;
-                            }
-                            catch
-                            {
-                            }
-                            #endregion //"Source-DGV bestücken"
                         }
                         catch
                         {
@@ -1058,6 +1050,18 @@ namespace IxroRix.MuSor.Framework.Forms
                         #endregion //Themenbezogene Gesamtlänge anpassen
                     }
                     #endregion //"Schleife komplette Selection durcharbeiten"
+
+                    // Rebound once all selected rows are moved; rebinding inside the loop would
+                    // detach the selected rows still to come.
+                    #region "Source-DGV bestücken"
+                    try
+                    {
+                        dgvFavorites.DataSource = _theFavTable;
+                    }
+                    catch
+                    {
+                    }
+                    #endregion //"Source-DGV bestücken"
 
                     #region "dgvFavorites-Nummerierung neu setzen"
                     // The row numbers are rewritten after deleting so they stay continuous. Row

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Diagnostics;
@@ -29,8 +30,8 @@ namespace IxroRix.MuSor.Framework.Forms
 
             #region >>>>>>>SuppressAndHandledKeys
 
-            if (e.Control && e.KeyData == (Keys.Down) ||
-                e.Control && e.KeyData == (Keys.Up))
+            if (e.Control && e.KeyCode == (Keys.Down) ||
+                e.Control && e.KeyCode == (Keys.Up))
             {
                 try
                 {
@@ -237,6 +238,7 @@ namespace IxroRix.MuSor.Framework.Forms
                                     Thread.Sleep(1);
 
                                     TimeSpan audioFileLaenge = audioFile.TotalTime;
+                                    audioFile.Dispose();
                                     // The custom format " HH:mm:ss" keeps its leading space and
                                     // drops fractions, so 215.6 s gives " 00:03:35".
                                     // TimeSpan.Parse below accepts the leading space. HH is the
@@ -339,9 +341,9 @@ namespace IxroRix.MuSor.Framework.Forms
                             {
                                 try
                                 {
-                                    // Without a filter the grid rows and the table rows share
-                                    // indexes, so the grid index removes the matching table row.
-                                    this._theFileTable.Rows.RemoveAt(IndexCount);
+                                    // Without a filter the grid row's bound item is its table
+                                    // row, also when a column is sorted.
+                                    this._theFileTable.Rows.Remove(((DataRowView)dgv.DataBoundItem).Row);
 
                                     try
                                     {
@@ -412,7 +414,7 @@ namespace IxroRix.MuSor.Framework.Forms
                                     {
                                         try
                                         {
-                                            this._theFileTable.Rows.RemoveAt(dgv.Index);
+                                            this._theFileTable.Rows.Remove(((DataRowView)dgv.DataBoundItem).Row);
 
                                             try
                                             {
@@ -874,6 +876,7 @@ namespace IxroRix.MuSor.Framework.Forms
                                 Thread.Sleep(1);
 
                                 TimeSpan audioFileLaenge = audioFile.TotalTime;
+                                audioFile.Dispose();
                                 Mp3FileDuration = string.Format("{0: HH:mm:ss}", default(DateTime) + audioFileLaenge);
                                 _GesamtlaengeDgvFiles = _GesamtlaengeDgvFiles + audioFileLaenge;
                             }
@@ -948,7 +951,7 @@ namespace IxroRix.MuSor.Framework.Forms
                         {
                             try
                             {
-                                this._theFileTable.Rows.RemoveAt(IndexCount);
+                                this._theFileTable.Rows.Remove(((DataRowView)dgv.DataBoundItem).Row);
                                 dgvFiles.DataSource = _theFileTable;
                             }
                             catch { }
@@ -1122,14 +1125,17 @@ namespace IxroRix.MuSor.Framework.Forms
 
                         int CountIndex = 0;
                         CountIndex = dgv.Index;
-                        this._theFavTable.Rows.RemoveAt(CountIndex);
-                        dgvFavorites.DataSource = _theFavTable;
+                        // The table row is found by the GUID in column 13, as the grid may be
+                        // sorted or show a search.
+                        this._theFavTable.Rows.Remove(_theFavTable.Rows.Cast<DataRow>().Single(row => row[13].Equals(dgv.Cells[13].Value)));
                         Mp3File = null;
                     }
                     catch
                     {
                     }
                 }
+                // Rebound once all selected rows are moved, so none of them is detached midway.
+                dgvFavorites.DataSource = _theFavTable;
             }
             catch { }
 

@@ -1307,6 +1307,9 @@ namespace IxroRix.MuSor.Framework.Forms
                                     }
                                     catch
                                     {
+                                        // The next file could not be opened or played: it is
+                                        // skipped as with the next button, so playback goes on.
+                                        this.BeginInvoke((Action)playNextTrack);
                                     }
                                 }
                             }
@@ -1420,6 +1423,11 @@ namespace IxroRix.MuSor.Framework.Forms
                         {
                             Point p = dgvFavorites.PointToClient(new Point(e.X, e.Y));
                             int DestinationIndex = dgvFavorites.HitTest(p.X, p.Y).RowIndex;
+                            // Below the last row HitTest gives -1; the row then goes to the end.
+                            if (DestinationIndex < 0)
+                            {
+                                DestinationIndex = dgvFavorites.Rows.Count - 1;
+                            }
 
 
                             DataGridViewRow row = e.Data.GetData(typeof(DataGridViewRow)) as DataGridViewRow;
@@ -1445,7 +1453,7 @@ namespace IxroRix.MuSor.Framework.Forms
                                 _favListe.RemoveAt(_mdrDestination);
                                 // Rebuilds the entry from cells 8, 9, 10 and 12, which the add
                                 // path fills with Interpret, Titel, Album and Genre.
-                                _favListe.Insert(DestinationIndex, row.Cells[8].Value.ToString() + "|~|" + row.Cells[9].Value.ToString() + "|~|" + row.Cells[10].Value.ToString() + "|~|" + row.Cells[12].Value.ToString() + "|~|");
+                                _favListe.Insert(DestinationIndex, row.Cells[8].Value.ToString() + "|~|" + row.Cells[9].Value.ToString() + "|~|" + row.Cells[10].Value.ToString() + "|~|" + row.Cells[12].Value.ToString());
 
 
 
@@ -1495,11 +1503,18 @@ namespace IxroRix.MuSor.Framework.Forms
                     {
                         Point p = dgvFavorites.PointToClient(new Point(e.X, e.Y));
                         int DestinationIndex = dgvFavorites.HitTest(p.X, p.Y).RowIndex;
+                        if (DestinationIndex < 0)
+                        {
+                            DestinationIndex = dgvFavorites.Rows.Count - 1;
+                        }
 
                         // Moves the row recorded at mouse-down to the row under the drop point,
-                        // using the same remove-then-insert order as the demo path.
+                        // using the same remove-then-insert order as the demo path, for
+                        // _favListe too.
                         dgvFavorites.Rows.RemoveAt(rowIndexFromMouseDown);
                         dgvFavorites.Rows.Insert(DestinationIndex, rw);
+                        _favListe.RemoveAt(rowIndexFromMouseDown);
+                        _favListe.Insert(DestinationIndex, rw.Cells[8].Value.ToString() + "|~|" + rw.Cells[9].Value.ToString() + "|~|" + rw.Cells[10].Value.ToString() + "|~|" + rw.Cells[12].Value.ToString());
 
                     }
                 }
