@@ -22,8 +22,9 @@ namespace MuSor.Tests
             using (Ui ui = new Ui())
             {
                 string path = ui.Mp3("Eins", artist: "Alt", genre: "Jazz");
-                ui.Mp3("Zwei");
+                ui.Mp3("Zwei", artist: "Anders");
                 ui.ListFolder();
+                ui.Files.Sort(ui.Files.Columns[1], System.ComponentModel.ListSortDirection.Descending);
                 DataGridViewRow row = ui.Files.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[1].Value.ToString() == "Eins");
                 ui.Files.CurrentCell = row.Cells[1];
                 string shownArtist = null;
@@ -45,6 +46,7 @@ namespace MuSor.Tests
 
                 Assert.Equal("Alt", shownArtist);
                 Assert.Equal(new[] { "Neu", "Titel", "Album", "4", "Jazz" }, Enumerable.Range(8, 5).Select(i => row.Cells[i].Value.ToString()));
+                Assert.Equal("Anders", ui.Files.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[1].Value.ToString() == "Zwei").Cells[8].Value);
                 Assert.Equal("Neu", Ui.Tag(path, "TPE1"));
                 Assert.Equal("4", Ui.Tag(path, "TRCK"));
             }
@@ -59,6 +61,7 @@ namespace MuSor.Tests
                 string second = ui.Mp3("Zwei", artist: "B", title: "Zweiter");
                 string gone = ui.Mp3("Drei");
                 ui.ListFolder();
+                ui.Files.Sort(ui.Files.Columns[1], System.ComponentModel.ListSortDirection.Descending);
                 ui.Files.SelectAll();
 
                 using (Ui.Answer(form =>
@@ -93,6 +96,7 @@ namespace MuSor.Tests
                 Assert.Equal("Zweiter", Ui.Tag(second, "TIT2"));
                 Assert.Equal("1999", Ui.Tag(second, "TDRC"));
                 Assert.All(ui.Files.Rows.Cast<DataGridViewRow>().Where(r => r.Cells[1].Value.ToString() != "Drei"), r => Assert.Equal("Gemeinsam", r.Cells[8].Value));
+                Assert.Equal(new[] { "Zweiter", "Erster", "" }, ui.Files.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[9].Value.ToString()));
             }
         }
 

@@ -879,14 +879,14 @@ namespace IxroRix.MuSor.Framework.Forms
 
                         try
                         {
-                            // The grid row index is also used as the row index of _theFileTable,
-                            // so both must stay in the same order. A mismatch is swallowed
-                            // silently.
-                            _theFileTable.Rows[dgvFiles.CurrentRow.Index][8] = strSongInt;
-                            _theFileTable.Rows[dgvFiles.CurrentRow.Index][9] = strSongTitle;
-                            _theFileTable.Rows[dgvFiles.CurrentRow.Index][10] = strSongAlbum;
-                            _theFileTable.Rows[dgvFiles.CurrentRow.Index][11] = strSongTr;
-                            _theFileTable.Rows[dgvFiles.CurrentRow.Index][12] = strSongGenre;
+                            // The row of _theFileTable is found by the GUID in column 13, as the
+                            // grid may be sorted or show a search.
+                            System.Data.DataRow tableRow = _theFileTable.Rows.Cast<System.Data.DataRow>().Single(row => row[13].Equals(dgvFiles.CurrentRow.Cells[13].Value));
+                            tableRow[8] = strSongInt;
+                            tableRow[9] = strSongTitle;
+                            tableRow[10] = strSongAlbum;
+                            tableRow[11] = strSongTr;
+                            tableRow[12] = strSongGenre;
                         }
                         catch
                         {
@@ -973,11 +973,14 @@ namespace IxroRix.MuSor.Framework.Forms
 
                                 try
                                 {
-                                    _theFileTable.Rows[theRow.Index][8] = strSongInt;
-                                    _theFileTable.Rows[theRow.Index][9] = strSongTitle;
-                                    _theFileTable.Rows[theRow.Index][10] = strSongAlbum;
-                                    _theFileTable.Rows[theRow.Index][11] = strSongTr;
-                                    _theFileTable.Rows[theRow.Index][12] = strSongGenre;
+                                    // Found by the GUID in column 13, as the grid may be sorted or
+                                    // show a search.
+                                    System.Data.DataRow tableRow = _theFileTable.Rows.Cast<System.Data.DataRow>().Single(row => row[13].Equals(theRow.Cells[13].Value));
+                                    tableRow[8] = strSongInt;
+                                    tableRow[9] = strSongTitle;
+                                    tableRow[10] = strSongAlbum;
+                                    tableRow[11] = strSongTr;
+                                    tableRow[12] = strSongGenre;
                                 }
                                 catch
                                 {
