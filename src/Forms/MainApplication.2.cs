@@ -868,9 +868,6 @@ namespace IxroRix.MuSor.Framework.Forms
                                 dgvFiles.DataSource = _theFileTable;
 
 
-                                int i = 0;
-                                i     = row.Index;
-
                                 try
                                 {
                                     if (searchActiveFav == true)

@@ -941,9 +941,6 @@ namespace IxroRix.MuSor.Framework.Forms
 
                             #region "Zeilen entfernen..."
 
-                            int deleteRow = 0;
-                            deleteRow = selectedItem.Index;
-
                             #region "Suchmode berücksichtigen"
                             try
                             {

@@ -280,9 +280,6 @@ namespace IxroRix.MuSor.Framework.Forms
                             addMp3DurationFav();
                         }
 
-                        int IndexCount = 0;
-                        IndexCount = dgv.Index;
-
                         // The stamp is the favourites row count before the add, padded to five
                         // digits, so it equals the new row's zero-based position: 12 rows give
                         // "00012". Every move between the lists gives the row a fresh GUID in
@@ -905,9 +902,6 @@ namespace IxroRix.MuSor.Framework.Forms
                         addMp3DurationFav();
                     }
 
-                    int IndexCount = 0;
-                    IndexCount = dgv.Index;
-
                     _theFavTable.Rows.Add(dgvFavorites.Rows.Count.ToString().PadLeft(5, '0'),
                                           Mp3File.Name,
                                           Mp3File.Pfad,
@@ -1123,8 +1117,6 @@ namespace IxroRix.MuSor.Framework.Forms
                         _dateiListe.Add(Mp3File.Interpret + "|~|" + Mp3File.Titel + "|~|" + Mp3File.Album + "|~|" + Mp3File.Genre);
                         dgvFiles.DataSource = _theFileTable;
 
-                        int CountIndex = 0;
-                        CountIndex = dgv.Index;
                         // The table row is found by the GUID in column 13, as the grid may be
                         // sorted or show a search.
                         this._theFavTable.Rows.Remove(_theFavTable.Rows.Cast<DataRow>().Single(row => row[13].Equals(dgv.Cells[13].Value)));
