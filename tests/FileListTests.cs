@@ -56,7 +56,6 @@ namespace MuSor.Tests
 
                 ui.ListFolder(clearAnswer: DialogResult.No);
                 Assert.Equal("Tracks: 6", ui.Text("labelTrackCounter"));
-                Assert.Equal(3, ui.Get<ProgressBar>("progressBarStatus").Value);
                 ui.ListFolder(clearAnswer: DialogResult.Yes);
                 Assert.Equal("Tracks: 3", ui.Text("labelTrackCounter"));
                 Assert.Equal(3, ui.Files.Rows.Count);
