@@ -8,7 +8,7 @@ using Xunit;
 
 namespace MuSor.Tests
 {
-    /// <summary>Jobs 22, 24 and 26: the tag dialogs, the hotkeys and the information dialogs.</summary>
+    /// <summary>The tag dialogs, the hotkeys and the information dialogs.</summary>
     public class DialogTests
     {
         private static T Field<T>(Form form, string name)

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace MuSor.Tests
 {
-    /// <summary>Jobs 13 to 19: the favourites list.</summary>
+    /// <summary>The favourites list.</summary>
     public class FavoritesTests
     {
         private static Ui WithFavourites(params string[] names)

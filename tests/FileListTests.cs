@@ -7,7 +7,7 @@ using Xunit;
 
 namespace MuSor.Tests
 {
-    /// <summary>Jobs 2 to 5, 20, 21 and 23: the file list.</summary>
+    /// <summary>The file list.</summary>
     public class FileListTests
     {
         private static DataGridViewRow Row(Ui ui, string name)

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace MuSor.Tests
 {
-    /// <summary>Jobs 6 to 11: playing, pausing, stopping, skipping, seeking and the volume.</summary>
+    /// <summary>Playing, pausing, stopping, skipping, seeking and the volume.</summary>
     public class PlayerTests
     {
         private static Ui ListThree(int repeat = 1)

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace MuSor.Tests
 {
-    /// <summary>Jobs 1, 12, 25 and 27: start, play mode, the edition check and exit.</summary>
+    /// <summary>Start, play mode, the edition check and exit.</summary>
     public class StartTests
     {
         [Fact]
