@@ -83,11 +83,9 @@ namespace IxroRix.MuSor.Framework.Forms
                 soundVolume();
                 waveOutDevice.Play();
                 trackBarPlayTime.Minimum = 0;
-                int iMax = 0;
                 // The seek bar works in whole seconds. Convert.ToInt32 rounds, so 215.6 s gives a
                 // Maximum of 216.
-                iMax = Convert.ToInt32(audioFileReader.TotalTime.TotalSeconds);
-                trackBarPlayTime.Maximum = iMax;
+                trackBarPlayTime.Maximum = Convert.ToInt32(audioFileReader.TotalTime.TotalSeconds);
                 buttonPlayPause.Image = IxroRix.MuSor.Framework.Properties.Resources.PauseButton;
             }
             catch
@@ -184,8 +182,7 @@ namespace IxroRix.MuSor.Framework.Forms
                 }
 
                 // The seconds are truncated toward zero, so 99.8 becomes 99.
-                TimeSpan NangTimeSpan = new TimeSpan(0, 0, (int)cls);
-                audioFileReader.CurrentTime = NangTimeSpan;
+                audioFileReader.CurrentTime = new TimeSpan(0, 0, (int)cls);
                 dgvFiles.Focus();
             }
             catch
@@ -212,8 +209,7 @@ namespace IxroRix.MuSor.Framework.Forms
                         iPlayTime = 0;
                     }
 
-                    TimeSpan NangTimeSpan = new TimeSpan(0, 0, iPlayTime);
-                    audioFileReader.CurrentTime = NangTimeSpan;
+                    audioFileReader.CurrentTime = new TimeSpan(0, 0, iPlayTime);
 
                 }
                 catch
@@ -235,8 +231,7 @@ namespace IxroRix.MuSor.Framework.Forms
             {
                 try
                 {
-                    int iPlayTime = 0;
-                    iPlayTime = (trackBarPlayTime.Value + 6);
+                    int iPlayTime = (trackBarPlayTime.Value + 6);
 
                     // The forward jump is capped at the track length in seconds.
                     if (iPlayTime > trackBarPlayTime.Maximum)
@@ -246,8 +241,7 @@ namespace IxroRix.MuSor.Framework.Forms
 
                     if (iPlayTime >= 0)
                     {
-                        TimeSpan NangTimeSpan = new TimeSpan(0, 0, iPlayTime);
-                        audioFileReader.CurrentTime = NangTimeSpan;
+                        audioFileReader.CurrentTime = new TimeSpan(0, 0, iPlayTime);
                     }
                 }
                 catch
@@ -345,9 +339,8 @@ namespace IxroRix.MuSor.Framework.Forms
                 hotkeyNextTitle = string.Empty;
                 hotkeyTitleBefore = string.Empty;
 
-                System.Collections.Generic.List<string> hotkeys = new System.Collections.Generic.List<string>();
                 
-                hotkeys=IxroRix.MuSor.Framework.Functions.Configuration.getKeyDefintion();
+                List<string> hotkeys = Configuration.getKeyDefintion();
 
                 if (hotkeys != null && hotkeys.Count() >= 4)
                 {
@@ -440,8 +433,7 @@ namespace IxroRix.MuSor.Framework.Forms
                         iPlayTime = 0;
                     }
 
-                    TimeSpan NangTimeSpan = new TimeSpan(0, 0, iPlayTime);
-                    audioFileReader.CurrentTime = NangTimeSpan;
+                    audioFileReader.CurrentTime = new TimeSpan(0, 0, iPlayTime);
 
                 }
                 catch
@@ -461,9 +453,8 @@ namespace IxroRix.MuSor.Framework.Forms
             {
                 try
                 {
-                    int iPlayTime = 0;
                     // On the slider, Right jumps 15 s, while the form-level handler jumps 6 s.
-                    iPlayTime = (trackBarPlayTime.Value + 15);
+                    int iPlayTime = (trackBarPlayTime.Value + 15);
 
                     if (iPlayTime > trackBarPlayTime.Maximum)
                     {
@@ -472,8 +463,7 @@ namespace IxroRix.MuSor.Framework.Forms
 
                     if (iPlayTime >= 0)
                     {
-                        TimeSpan NangTimeSpan = new TimeSpan(0, 0, iPlayTime);
-                        audioFileReader.CurrentTime = NangTimeSpan;
+                        audioFileReader.CurrentTime = new TimeSpan(0, 0, iPlayTime);
                     }
                 }
                 catch
@@ -493,10 +483,9 @@ namespace IxroRix.MuSor.Framework.Forms
             {
                 try
                 {
-                    int iPlayTime = 0;
                     // Positions of 50 s or less jump to 0. For example, 40 s becomes 0 and 80 s
                     // becomes 55.
-                    iPlayTime = (trackBarPlayTime.Value - 25);
+                    int iPlayTime = (trackBarPlayTime.Value - 25);
 
                     if (iPlayTime > 25)
                     {
@@ -507,8 +496,7 @@ namespace IxroRix.MuSor.Framework.Forms
                         iPlayTime = 0;
                     }
 
-                    TimeSpan NangTimeSpan = new TimeSpan(0, 0, iPlayTime);
-                    audioFileReader.CurrentTime = NangTimeSpan;
+                    audioFileReader.CurrentTime = new TimeSpan(0, 0, iPlayTime);
 
                 }
                 catch
@@ -541,8 +529,7 @@ namespace IxroRix.MuSor.Framework.Forms
                         iPlayTime = trackBarPlayTime.Maximum;
                     }
 
-                    TimeSpan NangTimeSpan = new TimeSpan(0, 0, iPlayTime);
-                    audioFileReader.CurrentTime = NangTimeSpan;
+                    audioFileReader.CurrentTime = new TimeSpan(0, 0, iPlayTime);
                 }
                 catch
                 {
@@ -590,11 +577,10 @@ namespace IxroRix.MuSor.Framework.Forms
         {
             try
             {
-                string m3ulist = string.Empty;
                 // The header order matches the cells written per row: 8 artist, 9 title, 10 album,
                 // 11 track, 12 genre, then folder\name.mp3. Fields are separated by semicolons and
                 // are not quoted.
-                m3ulist = @"Interpret;Titel;Album;Track#;Genre;Datei-Pfad" + Environment.NewLine;
+                string m3ulist = @"Interpret;Titel;Album;Track#;Genre;Datei-Pfad" + Environment.NewLine;
 
                 SaveFileDialog saveFile = new SaveFileDialog();
                 saveFile.Filter = @"*.csv|*.csv";
@@ -637,8 +623,7 @@ namespace IxroRix.MuSor.Framework.Forms
         {
             try
             {
-                string m3ulist = string.Empty;
-                m3ulist = @"Interpret;Titel;Album;Track#;Genre;Datei-Pfad" + Environment.NewLine;
+                string m3ulist = @"Interpret;Titel;Album;Track#;Genre;Datei-Pfad" + Environment.NewLine;
 
                 SaveFileDialog saveFile = new SaveFileDialog();
                 saveFile.Filter = @"*.csv|*.csv";
@@ -732,12 +717,11 @@ namespace IxroRix.MuSor.Framework.Forms
                 {
                     buttonPlayPause.Image = IxroRix.MuSor.Framework.Properties.Resources.PlayButton;
 
-                    TimeSpan NangTimeSpan = new TimeSpan(0, 0, 0);
                     try
                     {
                         // Position and labels are reset before the stop, so the display shows
                         // 00:00:00 while the editor is open.
-                        audioFileReader.CurrentTime = NangTimeSpan;
+                        audioFileReader.CurrentTime = TimeSpan.Zero;
                         labelPlayTimeTotalMp3.Text = TimeSpan.FromTicks(audioFileReader.TotalTime.Ticks).Duration().ToString(@"hh\:mm\:ss");
                         labelPlayTimeTotalPlayed.Text = TimeSpan.FromTicks(audioFileReader.CurrentTime.Ticks).Duration().ToString(@"hh\:mm\:ss");
                     }
@@ -910,9 +894,7 @@ namespace IxroRix.MuSor.Framework.Forms
                             }
 
                             trackBarPlayTime.Minimum = 0;
-                            int iMax = 0;
-                            iMax = Convert.ToInt32(audioFileReader.TotalTime.TotalSeconds);
-                            trackBarPlayTime.Maximum = iMax;
+                            trackBarPlayTime.Maximum = Convert.ToInt32(audioFileReader.TotalTime.TotalSeconds);
                             stopshowPlaytime = false;
                             showPlaytime();
                         }
@@ -1007,9 +989,7 @@ namespace IxroRix.MuSor.Framework.Forms
                             }
 
                             trackBarPlayTime.Minimum = 0;
-                            int iMax = 0;
-                            iMax = Convert.ToInt32(audioFileReader.TotalTime.TotalSeconds);
-                            trackBarPlayTime.Maximum = iMax;
+                            trackBarPlayTime.Maximum = Convert.ToInt32(audioFileReader.TotalTime.TotalSeconds);
                             stopshowPlaytime = false;
                             showPlaytime();
                         }

@@ -114,11 +114,10 @@ namespace IxroRix.MuSor.Framework.Forms
                         waveOutDevice.Play();
 
                         trackBarPlayTime.Minimum = 0;
-                        var secondsCounter = 0;
                         // Convert.ToInt32 rounds to the nearest second, with halves going to even:
                         // 215.6 s gives 216 and 214.5 s gives 214. The track bar therefore counts
                         // whole seconds.
-                        secondsCounter = Convert.ToInt32(this.audioFileReader.TotalTime.TotalSeconds);
+                        var secondsCounter = Convert.ToInt32(this.audioFileReader.TotalTime.TotalSeconds);
                         trackBarPlayTime.Maximum = secondsCounter;
 
                         buttonPlayPause.Image = Resources.PauseButton;
@@ -154,13 +153,11 @@ namespace IxroRix.MuSor.Framework.Forms
             {
                 try
                 {
-                    int currentSeconds = 0;
                     // Seeks back 15 s but drops to the start once the result would be 15 s or
                     // less: 40 gives 25, and 30 gives 0.
-                    currentSeconds = (trackBarPlayTime.Value - 15) > 15 ? trackBarPlayTime.Value - 15 : 0;
-                    TimeSpan setNewPlaytime = new TimeSpan(0, 0, currentSeconds);
+                    int currentSeconds = (trackBarPlayTime.Value - 15) > 15 ? trackBarPlayTime.Value - 15 : 0;
                     // The reader is moved directly. The track bar value is not changed here.
-                    this.audioFileReader.CurrentTime = setNewPlaytime;
+                    this.audioFileReader.CurrentTime = new TimeSpan(0, 0, currentSeconds);
                 }
                 catch { }
 
@@ -178,18 +175,16 @@ namespace IxroRix.MuSor.Framework.Forms
             {
                 try
                 {
-                    int currentSeconds = 0;
                     // Seeks forward 15 s, capped at the track bar maximum, which is the track
                     // length in seconds. At 210 of 216 this gives 216.
-                    currentSeconds = trackBarPlayTime.Value + 15;
+                    int currentSeconds = trackBarPlayTime.Value + 15;
                     if (currentSeconds > trackBarPlayTime.Maximum)
                     {
                         currentSeconds = trackBarPlayTime.Maximum;
                     }
                     if (currentSeconds >= 0)
                     {
-                        TimeSpan setNewPlaytime = new TimeSpan(0, 0, currentSeconds);
-                        this.audioFileReader.CurrentTime = setNewPlaytime;
+                        this.audioFileReader.CurrentTime = new TimeSpan(0, 0, currentSeconds);
                     }
                 }
                 catch { }
@@ -262,8 +257,7 @@ namespace IxroRix.MuSor.Framework.Forms
                                 _GesamtlaengeDgvFavorites = _GesamtlaengeDgvFavorites + Mp3FileLaenge;
 
                                 string labelStringGesamtlaenge = string.Empty;
-                                TimeSpan GesamtLaengeMp3 = TimeSpan.Zero;
-                                GesamtLaengeMp3 = _GesamtlaengeDgvFavorites;
+                                TimeSpan GesamtLaengeMp3 = _GesamtlaengeDgvFavorites;
                                 // HH wraps at 24 hours, so a favourites total of 25 hours shows as
                                 // " 01:00:00".
                                 labelStringGesamtlaenge = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", default(DateTime) + GesamtLaengeMp3);
@@ -442,11 +436,9 @@ namespace IxroRix.MuSor.Framework.Forms
             {
                 try
                 {
-                    int currentSeconds = 0;
                     // Same rule as Left with 25 s: 60 gives 35, and 50 gives 0.
-                    currentSeconds = (trackBarPlayTime.Value - 25) > 25 ? trackBarPlayTime.Value - 25 : 0;
-                    TimeSpan setNewPlaytime = new TimeSpan(0, 0, currentSeconds);
-                    this.audioFileReader.CurrentTime = setNewPlaytime;
+                    int currentSeconds = (trackBarPlayTime.Value - 25) > 25 ? trackBarPlayTime.Value - 25 : 0;
+                    this.audioFileReader.CurrentTime = new TimeSpan(0, 0, currentSeconds);
                 }
                 catch { }
 
@@ -462,11 +454,9 @@ namespace IxroRix.MuSor.Framework.Forms
             {
                 try
                 {
-                    int currentSeconds = 0;
                     // Seeks forward 25 s, capped at the maximum. At 200 of 216 this gives 216.
-                    currentSeconds = (trackBarPlayTime.Value + 25) < trackBarPlayTime.Maximum ? trackBarPlayTime.Value + 25 : trackBarPlayTime.Maximum;
-                    TimeSpan setNewPlaytime = new TimeSpan(0, 0, currentSeconds);
-                    this.audioFileReader.CurrentTime = setNewPlaytime;
+                    int currentSeconds = (trackBarPlayTime.Value + 25) < trackBarPlayTime.Maximum ? trackBarPlayTime.Value + 25 : trackBarPlayTime.Maximum;
+                    this.audioFileReader.CurrentTime = new TimeSpan(0, 0, currentSeconds);
                 }
                 catch { }
 
@@ -550,8 +540,7 @@ namespace IxroRix.MuSor.Framework.Forms
                 waveOutDevice.Play();
 
                 trackBarPlayTime.Minimum = 0;
-                var secondsCounter = 0;
-                secondsCounter = Convert.ToInt32(this.audioFileReader.TotalTime.TotalSeconds);
+                var secondsCounter = Convert.ToInt32(this.audioFileReader.TotalTime.TotalSeconds);
                 trackBarPlayTime.Maximum = secondsCounter;
 
                 buttonPlayPause.Image = Resources.PauseButton;
@@ -607,9 +596,8 @@ namespace IxroRix.MuSor.Framework.Forms
                         buttonPlayPause.Image = Resources.PlayButton;
 
                         // Anfangspunkt im Song setzen
-                        TimeSpan currentPlayTime = new TimeSpan(0, 0, 0);
                         // Set before the labels below, so the played-time label reads 00:00:00.
-                        this.audioFileReader.CurrentTime = currentPlayTime;
+                        this.audioFileReader.CurrentTime = TimeSpan.Zero;
 
                         // Anzeige über Songzeit aktualisieren
                         try
@@ -886,8 +874,7 @@ namespace IxroRix.MuSor.Framework.Forms
                             _GesamtlaengeDgvFavorites = _GesamtlaengeDgvFavorites + Mp3FileLaenge;
 
                             string labelStringGesamtlaenge = string.Empty;
-                            TimeSpan GesamtLaengeMp3 = TimeSpan.Zero;
-                            GesamtLaengeMp3 = _GesamtlaengeDgvFavorites;
+                            TimeSpan GesamtLaengeMp3 = _GesamtlaengeDgvFavorites;
                             labelStringGesamtlaenge = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", default(DateTime) + GesamtLaengeMp3);
                             labelGesamtlaengeFavoriten.Text = labelStringGesamtlaenge;
                         }

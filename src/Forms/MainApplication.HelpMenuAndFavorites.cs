@@ -316,8 +316,7 @@ namespace IxroRix.MuSor.Framework.Forms
                 }
             
 
-                DialogResult tmpDRfolder = DialogResult.None;
-                tmpDRfolder = tmp_folder_browser_Dialog.ShowDialog();
+                DialogResult tmpDRfolder = tmp_folder_browser_Dialog.ShowDialog();
 
                 // The maximum equals the row count, and each row sets Value to Index + 1, so the
                 // bar is full after the last row.
@@ -379,10 +378,9 @@ namespace IxroRix.MuSor.Framework.Forms
                         #region "Datei verschieben"
                         try
                         {
-                            string currentMp3File = string.Empty;
                             // The source path is built from column 2 (folder) and column 1 (name
                             // without extension) plus ".mp3".
-                            currentMp3File = Path.Combine(row.Cells[2].Value.ToString(), row.Cells[1].Value.ToString() + ".mp3");
+                            string currentMp3File = Path.Combine(row.Cells[2].Value.ToString(), row.Cells[1].Value.ToString() + ".mp3");
 
                             FileInfo currMp3FileInfo = new System.IO.FileInfo(currentMp3File);
 
@@ -520,11 +518,9 @@ namespace IxroRix.MuSor.Framework.Forms
                                 //berechne Gesamtlänge
                                 _GesamtlaengeDgvFavorites = TimeSpan.Zero;
 
-                                TimeSpan tmp_gesamtlaeng = TimeSpan.Zero;
-                                tmp_gesamtlaeng = _GesamtlaengeDgvFavorites;
+                                TimeSpan tmp_gesamtlaeng = _GesamtlaengeDgvFavorites;
 
-                                string tmpGesamtlaenge = string.Empty;
-                                tmpGesamtlaenge = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", new DateTime() + tmp_gesamtlaeng);
+                                string tmpGesamtlaenge = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", new DateTime() + tmp_gesamtlaeng);
 
                                 labelGesamtlaengeFavoriten.Text = tmpGesamtlaenge;
 
@@ -813,14 +809,12 @@ namespace IxroRix.MuSor.Framework.Forms
                 {
                     try
                     {
-                        int currValue = 0;
                         // Going back only keeps a position when the result stays above 10 s. At 21
                         // s it seeks to 11 s, while at 20 s or less it seeks to 0.
-                        currValue = (trackBarPlayTime.Value - 10) > 10 ? trackBarPlayTime.Value - 10 : 0;
+                        int currValue = (trackBarPlayTime.Value - 10) > 10 ? trackBarPlayTime.Value - 10 : 0;
 
-                        TimeSpan tmpCurrentTime = new TimeSpan(0, 0, currValue);
 
-                        audioFileReader.CurrentTime = tmpCurrentTime;
+                        audioFileReader.CurrentTime = new TimeSpan(0, 0, currValue);
                         
                     }
                     catch
@@ -844,10 +838,9 @@ namespace IxroRix.MuSor.Framework.Forms
                 {
                     try
                     {
-                        int currValue = 0;
                         // Going forward is clamped to the track length. With a maximum of 186, a
                         // value of 180 seeks to 186, not 190.
-                        currValue = trackBarPlayTime.Value + 10;
+                        int currValue = trackBarPlayTime.Value + 10;
                         if(currValue > trackBarPlayTime.Maximum)
                         {
                             currValue= trackBarPlayTime.Maximum;
@@ -855,9 +848,8 @@ namespace IxroRix.MuSor.Framework.Forms
 
                         if(currValue >= 0)
                         {
-                            TimeSpan tmpCurrentTime = new TimeSpan(0, 0, currValue);
 
-                            audioFileReader.CurrentTime = tmpCurrentTime;
+                            audioFileReader.CurrentTime = new TimeSpan(0, 0, currValue);
                         }                        
                     }
                     catch
@@ -1028,8 +1020,7 @@ namespace IxroRix.MuSor.Framework.Forms
 
 
                                 string tmpGes = string.Empty;
-                                TimeSpan tmp_gesamtlaeng = TimeSpan.Zero;
-                                tmp_gesamtlaeng = _GesamtlaengeDgvFavorites;
+                                TimeSpan tmp_gesamtlaeng = _GesamtlaengeDgvFavorites;
                                 tmpGes = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", new DateTime() + tmp_gesamtlaeng);
 
                                 labelGesamtlaengeFavoriten.Text = tmpGes;

@@ -50,8 +50,7 @@ namespace IxroRix.MuSor.Framework.Forms
                         catch
                         {
                         }
-                        System.Windows.Forms.DialogResult selectedFolder = System.Windows.Forms.DialogResult.None;
-                        selectedFolder = (folderBrowserDialog.ShowDialog());
+                        System.Windows.Forms.DialogResult selectedFolder = folderBrowserDialog.ShowDialog();
 
                         switch (selectedFolder)
                         {
@@ -433,11 +432,9 @@ namespace IxroRix.MuSor.Framework.Forms
                                         // overwritten at once with the fixed "00:00:00", which is
                                         // what the label shows.
                                         _GesamtlaengeDgvFavorites = new TimeSpan ();
-                                        TimeSpan original = TimeSpan.Zero;
-                                        original = _GesamtlaengeDgvFavorites;
-                                        String convertedToTime = String.Empty;
+                                        TimeSpan original = _GesamtlaengeDgvFavorites;
 
-                                        convertedToTime = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", default(DateTime) + original);
+                                        String convertedToTime = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", default(DateTime) + original);
                                         labelGesamtlaengeFavoriten.Text = convertedToTime;
                                         labelGesamtlaengeFavoriten.Text = "Gesamtlänge: 00:00:00";
                                     }
@@ -655,8 +652,7 @@ namespace IxroRix.MuSor.Framework.Forms
                         catch
                         {}
 
-                        System.Windows.Forms.DialogResult selectedFolder = System.Windows.Forms.DialogResult.None;
-                            selectedFolder = (folderBrowserDialog.ShowDialog());
+                        System.Windows.Forms.DialogResult selectedFolder = folderBrowserDialog.ShowDialog();
 
                         // The progress bar is prepared even when the dialog was cancelled. Only
                         // the OK case below copies files.
@@ -800,11 +796,9 @@ namespace IxroRix.MuSor.Framework.Forms
                                                     {
 
                                                         _GesamtlaengeDgvFavorites = new TimeSpan();
-                                                        TimeSpan original     = TimeSpan.Zero;
-                                                        original              = _GesamtlaengeDgvFavorites;
-                                                        String convertedToTime = String.Empty;
+                                                        TimeSpan original = _GesamtlaengeDgvFavorites;
 
-                                                        convertedToTime = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", default(DateTime) + original);
+                                                        String convertedToTime = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", default(DateTime) + original);
                                                         labelGesamtlaengeFavoriten.Text = convertedToTime;
 
                                                         labelGesamtlaengeFavoriten.Text = "Gesamtlänge: 00:00:00";
@@ -938,8 +932,7 @@ namespace IxroRix.MuSor.Framework.Forms
                                     _GesamtlaengeDgvFavorites -= delLength;
 
                                     String convertedToTime = String.Empty;
-                                    TimeSpan original = TimeSpan.Zero;
-                                    original = _GesamtlaengeDgvFavorites;
+                                    TimeSpan original = _GesamtlaengeDgvFavorites;
 
                                     // The " HH:mm:ss" format has a literal leading space and shows
                                     // only the time of day. A total of 25:30:00 becomes 2 Jan
@@ -1012,8 +1005,7 @@ namespace IxroRix.MuSor.Framework.Forms
                         {
                             List<int> rowsToDelete = new List<int>();
 
-                            String actualSearch = String.Empty;
-                            actualSearch = theTextBox.Text;
+                            String actualSearch = theTextBox.Text;
 
                             theTextBox.BeginInvoke((MethodInvoker)delegate()
                                 {
@@ -1121,8 +1113,7 @@ namespace IxroRix.MuSor.Framework.Forms
                         {
                             List<int> rowsToDelete = new List<int>();
 
-                            String actualSearch = String.Empty;
-                            actualSearch        = theTextBox.Text;
+                            String actualSearch = theTextBox.Text;
 
                             theTextBox.BeginInvoke((MethodInvoker)delegate()
                             {

@@ -529,11 +529,9 @@ namespace IxroRix.MuSor.Framework.Forms
                 waveOutDevice.Play();
 
                 trackBarPlayTime.Minimum = 0;
-                int MaxTime = 0;
                 // Convert.ToInt32(double) rounds to the nearest value, with halves going to the
                 // even number. For example, 215.5 s becomes 216 and 214.5 s becomes 214.
-                MaxTime = Convert.ToInt32(audioFileReader.TotalTime.TotalSeconds);
-                trackBarPlayTime.Maximum = MaxTime;
+                trackBarPlayTime.Maximum = Convert.ToInt32(audioFileReader.TotalTime.TotalSeconds);
 
                 buttonPlayPause.Image = Resources.PauseButton;
 
@@ -598,8 +596,7 @@ namespace IxroRix.MuSor.Framework.Forms
                     }
                     buttonPlayPause.Image = Resources.PlayButton;
 
-                    TimeSpan ts = new TimeSpan(0, 0, 0);
-                    audioFileReader.CurrentTime = ts;
+                    audioFileReader.CurrentTime = TimeSpan.Zero;
                     try
                     {
                         labelPlayTimeTotalMp3.Text = TimeSpan.FromTicks(audioFileReader.TotalTime.Ticks).Duration().ToString(@"hh\:mm\:ss");
@@ -839,9 +836,7 @@ namespace IxroRix.MuSor.Framework.Forms
                 waveOutDevice.Play();
 
                 trackBarPlayTime.Minimum = 0;
-                int MaxTime = 0;
-                MaxTime = Convert.ToInt32(audioFileReader.TotalTime.TotalSeconds);
-                trackBarPlayTime.Maximum = MaxTime;
+                trackBarPlayTime.Maximum = Convert.ToInt32(audioFileReader.TotalTime.TotalSeconds);
                 buttonPlayPause.Image = Resources.PauseButton;
 
 
@@ -889,8 +884,7 @@ namespace IxroRix.MuSor.Framework.Forms
                 // Jumps to ten seconds past the slider position, which holds whole seconds.
                 // TimeSpan accepts more than 59 seconds, so a slider value of 115 gives 00:02:05.
                 // A null reader throws, and the catch ignores the click.
-                TimeSpan ts = new TimeSpan(0, 0, trackBarPlayTime.Value + 10);
-                audioFileReader.CurrentTime = ts;
+                audioFileReader.CurrentTime = new TimeSpan(0, 0, trackBarPlayTime.Value + 10);
             }
             catch { }
         }
@@ -1279,8 +1273,7 @@ namespace IxroRix.MuSor.Framework.Forms
                                             {
                                             }
                                         }
-                                        int MaxTime = 0;
-                                        MaxTime = Convert.ToInt32(audioFileReader.TotalTime.TotalSeconds);
+                                        int MaxTime = Convert.ToInt32(audioFileReader.TotalTime.TotalSeconds);
                                         // Uses the same fallback as for Minimum. MaxTime is
                                         // captured by the lambda, so the queued call gets the
                                         // value computed here.
@@ -1445,12 +1438,10 @@ namespace IxroRix.MuSor.Framework.Forms
                                 dgvFavorites.Rows.RemoveAt(mdrIndex);
                                 dgvFavorites.Rows.Insert(DestinationIndex, row);
 
-                                int _mdrDestination = 0;
-                                _mdrDestination = mdrIndex;
 
                                 // _favListe is kept at the same indices as the grid rows, so it
                                 // gets the same remove and insert as the grid.
-                                _favListe.RemoveAt(_mdrDestination);
+                                _favListe.RemoveAt(mdrIndex);
                                 // Rebuilds the entry from cells 8, 9, 10 and 12, which the add
                                 // path fills with Interpret, Titel, Album and Genre.
                                 _favListe.Insert(DestinationIndex, row.Cells[8].Value.ToString() + "|~|" + row.Cells[9].Value.ToString() + "|~|" + row.Cells[10].Value.ToString() + "|~|" + row.Cells[12].Value.ToString());
