@@ -53,11 +53,8 @@ namespace IxroRix.MuSor.Framework.Forms
         {
             try
             {
-                int i_selectedColumn = -1;
-                int i_row = 0;
-
-                i_selectedColumn = dgvFiles.CurrentCell.ColumnIndex;
-                i_row = dgvFiles.CurrentRow.Index;
+                int i_selectedColumn = dgvFiles.CurrentCell.ColumnIndex;
+                int i_row = dgvFiles.CurrentRow.Index;
 
                 foreach (DataGridViewRow dr in dgvFiles.Rows)
                 {
@@ -108,11 +105,8 @@ namespace IxroRix.MuSor.Framework.Forms
                 // Ctrl+Enter does the same as the copy-to-all menu item.
                 if (e.Control && e.KeyCode == Keys.Return)
                 {
-                    int i_selectedColumn = -1;
-                    int i_row = 0;
-
-                    i_selectedColumn = dgvFiles.CurrentCell.ColumnIndex;
-                    i_row = dgvFiles.CurrentRow.Index;
+                    int i_selectedColumn = dgvFiles.CurrentCell.ColumnIndex;
+                    int i_row = dgvFiles.CurrentRow.Index;
 
                     foreach (DataGridViewRow dr in dgvFiles.Rows)
                     {
@@ -236,14 +230,10 @@ namespace IxroRix.MuSor.Framework.Forms
         {
             try
             {
-                string st_value = string.Empty;
-                int i_selectedColumn = -1;
-                int i_row = 0;
+                int i_selectedColumn = dgvFiles.CurrentCell.ColumnIndex;
+                int i_row = dgvFiles.CurrentRow.Index;
 
-                i_selectedColumn = dgvFiles.CurrentCell.ColumnIndex;
-                i_row = dgvFiles.CurrentRow.Index;
-
-                st_value = dgvFiles.Rows[i_row].Cells[i_selectedColumn].Value.ToString();
+                string st_value = dgvFiles.Rows[i_row].Cells[i_selectedColumn].Value.ToString();
                 Clipboard.SetText(st_value);
                 dgvFiles.Rows[i_row].Cells[i_selectedColumn].Value = string.Empty;
             }
@@ -254,14 +244,10 @@ namespace IxroRix.MuSor.Framework.Forms
         {
             try
             {
-                string st_value = string.Empty;
-                int i_selectedColumn = -1;
-                int i_row = 0;
+                int i_selectedColumn = dgvFiles.CurrentCell.ColumnIndex;
+                int i_row = dgvFiles.CurrentRow.Index;
 
-                i_selectedColumn = dgvFiles.CurrentCell.ColumnIndex;
-                i_row = dgvFiles.CurrentRow.Index;
-
-                st_value = dgvFiles.Rows[i_row].Cells[i_selectedColumn].Value.ToString();
+                string st_value = dgvFiles.Rows[i_row].Cells[i_selectedColumn].Value.ToString();
                 Clipboard.SetText(st_value);
             }
             catch { }
@@ -274,14 +260,10 @@ namespace IxroRix.MuSor.Framework.Forms
         {
             try
             {
-                string st_value = string.Empty;
-                int i_selectedColumn = -1;
-                int i_row = 0;
+                int i_selectedColumn = dgvFiles.CurrentCell.ColumnIndex;
+                int i_row = dgvFiles.CurrentRow.Index;
 
-                i_selectedColumn = dgvFiles.CurrentCell.ColumnIndex;
-                i_row = dgvFiles.CurrentRow.Index;
-
-                st_value = Clipboard.GetText(TextDataFormat.Text).ToString();
+                string st_value = Clipboard.GetText(TextDataFormat.Text);
                 dgvFiles.Rows[i_row].Cells[i_selectedColumn].Value = st_value;
                 // With EditOnEnter the current cell is usually in edit mode. This makes the
                 // editing control show the pasted value.

@@ -118,12 +118,12 @@ namespace IxroRix.MuSor.Framework.Forms
                     // The click position is mapped onto the bar's range. For example, with width
                     // 200, X 50 and a range of 100, the value is 25, which gives a reader volume
                     // of 0.25.
-                    double cls = ((double)e.X / (double)trackBarVolume.Width) * (trackBarVolume.Maximum - trackBarVolume.Minimum);
+                    double cls = ((double)e.X / trackBarVolume.Width) * (trackBarVolume.Maximum - trackBarVolume.Minimum);
                     float newvolume = (float)cls;
                     // A pointer outside the bar gives a value outside Minimum..Maximum. The setter
                     // then throws, and the catch leaves the volume unchanged.
                     trackBarVolume.Value = (int)newvolume;
-                    audioFileReader.Volume = (float)newvolume / 100;
+                    audioFileReader.Volume = newvolume / 100;
                 }
                 catch
                 {
@@ -169,7 +169,7 @@ namespace IxroRix.MuSor.Framework.Forms
             {
                 // The click X is mapped to seconds. For example, with width 300, X 150 and Maximum
                 // 200, the result is 100 s.
-                double cls = ((double)e.X / (double)trackBarPlayTime.Width) * trackBarPlayTime.Maximum;
+                double cls = ((double)e.X / trackBarPlayTime.Width) * trackBarPlayTime.Maximum;
 
                 if (e.X > (trackBarPlayTime.Width - 50))
                 {
@@ -405,10 +405,10 @@ namespace IxroRix.MuSor.Framework.Forms
                     // While dragging, the same mapping as on mouse-down is applied. A drag past
                     // either end throws at the Value setter, so the volume stays at its last
                     // in-range value.
-                    double cls = ((double)e.X / (double)trackBarVolume.Width) * (trackBarVolume.Maximum - trackBarVolume.Minimum);
+                    double cls = ((double)e.X / trackBarVolume.Width) * (trackBarVolume.Maximum - trackBarVolume.Minimum);
                     float newvolume = (float)cls;
                     trackBarVolume.Value = (int)newvolume;
-                    audioFileReader.Volume = (float)newvolume / 100;
+                    audioFileReader.Volume = newvolume / 100;
                 }
                 catch
                 {
@@ -609,7 +609,7 @@ namespace IxroRix.MuSor.Framework.Forms
                     {
                         if (MessageBox.Show("CSV Liste erfolgreich erstellt." + Environment.NewLine + "CSV Datei jetzt öffnen?", "IxroRix Musor 3.0", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                         {
-                            System.Diagnostics.Process.Start(saveFile.FileName.ToString());
+                            System.Diagnostics.Process.Start(saveFile.FileName);
                         }
                     }
                 }
@@ -652,7 +652,7 @@ namespace IxroRix.MuSor.Framework.Forms
                     {
                         if (MessageBox.Show("CSV Liste erfolgreich erstellt." + Environment.NewLine + "CSV Datei jetzt öffnen?", "IxroRix Musor 3.0", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                         {
-                            System.Diagnostics.Process.Start(saveFile.FileName.ToString());
+                            System.Diagnostics.Process.Start(saveFile.FileName);
                         }
                     }
                 }
@@ -722,8 +722,8 @@ namespace IxroRix.MuSor.Framework.Forms
                         // Position and labels are reset before the stop, so the display shows
                         // 00:00:00 while the editor is open.
                         audioFileReader.CurrentTime = TimeSpan.Zero;
-                        labelPlayTimeTotalMp3.Text = TimeSpan.FromTicks(audioFileReader.TotalTime.Ticks).Duration().ToString(@"hh\:mm\:ss");
-                        labelPlayTimeTotalPlayed.Text = TimeSpan.FromTicks(audioFileReader.CurrentTime.Ticks).Duration().ToString(@"hh\:mm\:ss");
+                        labelPlayTimeTotalMp3.Text = audioFileReader.TotalTime.Duration().ToString(@"hh\:mm\:ss");
+                        labelPlayTimeTotalPlayed.Text = audioFileReader.CurrentTime.Duration().ToString(@"hh\:mm\:ss");
                     }
                     catch
                     {
@@ -806,9 +806,8 @@ namespace IxroRix.MuSor.Framework.Forms
                     int selectedCount = 0;
                     // Counting stops at the second selected row; that is enough to choose between
                     // the single and the multi editor.
-                    foreach (object obj in dgvFiles.SelectedRows)
+                    foreach (DataGridViewRow selectedRow in dgvFiles.SelectedRows)
                     {
-                        DataGridViewRow selectedRow = (DataGridViewRow)obj;
                         selectedCount = selectedCount + 1;
 
                         if (selectedCount > 1)
@@ -913,7 +912,7 @@ namespace IxroRix.MuSor.Framework.Forms
                         {
                             // The arguments are grid row index, file name without extension,
                             // folder, and full path.
-                            IxroRix.MuSor.Framework.Objects.Mp3TaggerObject AktSong = new IxroRix.MuSor.Framework.Objects.Mp3TaggerObject(Convert.ToInt32(selectedRow.Index), selectedRow.Cells[1].Value.ToString(), selectedRow.Cells[2].Value.ToString(), System.IO.Path.Combine(selectedRow.Cells[2].Value.ToString(), selectedRow.Cells[1].Value.ToString() + @".mp3").ToString());
+                            IxroRix.MuSor.Framework.Objects.Mp3TaggerObject AktSong = new IxroRix.MuSor.Framework.Objects.Mp3TaggerObject(selectedRow.Index, selectedRow.Cells[1].Value.ToString(), selectedRow.Cells[2].Value.ToString(), System.IO.Path.Combine(selectedRow.Cells[2].Value.ToString(), selectedRow.Cells[1].Value.ToString() + @".mp3"));
                             myList.Add(AktSong);
                         }
 

@@ -256,11 +256,10 @@ namespace IxroRix.MuSor.Framework.Forms
                                 TimeSpan Mp3FileLaenge = TimeSpan.Parse(Mp3FileDuration);
                                 _GesamtlaengeDgvFavorites = _GesamtlaengeDgvFavorites + Mp3FileLaenge;
 
-                                string labelStringGesamtlaenge = string.Empty;
                                 TimeSpan GesamtLaengeMp3 = _GesamtlaengeDgvFavorites;
                                 // HH wraps at 24 hours, so a favourites total of 25 hours shows as
                                 // " 01:00:00".
-                                labelStringGesamtlaenge = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", default(DateTime) + GesamtLaengeMp3);
+                                string labelStringGesamtlaenge = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", default(DateTime) + GesamtLaengeMp3);
                                 labelGesamtlaengeFavoriten.Text = labelStringGesamtlaenge;
                             }
                             else
@@ -604,9 +603,9 @@ namespace IxroRix.MuSor.Framework.Forms
                         {
                             // Duration() makes the span positive. A TimeSpan custom format needs
                             // the colons escaped as in "hh\:mm\:ss".
-                            labelPlayTimeTotalMp3.Text = TimeSpan.FromTicks(this.audioFileReader.TotalTime.Ticks).
+                            labelPlayTimeTotalMp3.Text = this.audioFileReader.TotalTime.
                                                                  Duration().ToString(@"hh\:mm\:ss");
-                            labelPlayTimeTotalPlayed.Text = TimeSpan.FromTicks(this.audioFileReader.CurrentTime.Ticks).
+                            labelPlayTimeTotalPlayed.Text = this.audioFileReader.CurrentTime.
                                                                      Duration().ToString(@"hh\:mm\:ss");
 
                             trackBarPlayTime.Value = 0;
@@ -873,9 +872,8 @@ namespace IxroRix.MuSor.Framework.Forms
                             TimeSpan Mp3FileLaenge = TimeSpan.Parse(Mp3FileDuration);
                             _GesamtlaengeDgvFavorites = _GesamtlaengeDgvFavorites + Mp3FileLaenge;
 
-                            string labelStringGesamtlaenge = string.Empty;
                             TimeSpan GesamtLaengeMp3 = _GesamtlaengeDgvFavorites;
-                            labelStringGesamtlaenge = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", default(DateTime) + GesamtLaengeMp3);
+                            string labelStringGesamtlaenge = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", default(DateTime) + GesamtLaengeMp3);
                             labelGesamtlaengeFavoriten.Text = labelStringGesamtlaenge;
                         }
                         else

@@ -337,7 +337,7 @@ namespace IxroRix.MuSor.Framework.Forms
                 
                     // The chosen folder is stored before any move, so the next dialog opens there
                     // even if every move fails.
-                    Configuration.StoreLastFavFolder(tmp_folder_browser_Dialog.SelectedPath.ToString());
+                    Configuration.StoreLastFavFolder(tmp_folder_browser_Dialog.SelectedPath);
 
                     // This is the start number for the file prefixes. An empty box gives 0, which
                     // means no numbering. Text that cannot be parsed falls back to 1.
@@ -782,12 +782,11 @@ namespace IxroRix.MuSor.Framework.Forms
                         waveOutDevice.Play();
 
                         trackBarPlayTime.Minimum = 0;
-                        int currentDuration = 0;
 
                         TimeSpan currDuration = audioFileReader.TotalTime;
                         // The track bar works in whole seconds. Convert.ToInt32 rounds, so 185.6 s
                         // gives a maximum of 186.
-                        currentDuration = Convert.ToInt32(currDuration.TotalSeconds);
+                        int currentDuration = Convert.ToInt32(currDuration.TotalSeconds);
                         trackBarPlayTime.Maximum = currentDuration;
 
 
@@ -1019,9 +1018,8 @@ namespace IxroRix.MuSor.Framework.Forms
                                 _GesamtlaengeDgvFavorites -= gesLaenge;
 
 
-                                string tmpGes = string.Empty;
                                 TimeSpan tmp_gesamtlaeng = _GesamtlaengeDgvFavorites;
-                                tmpGes = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", new DateTime() + tmp_gesamtlaeng);
+                                string tmpGes = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", new DateTime() + tmp_gesamtlaeng);
 
                                 labelGesamtlaengeFavoriten.Text = tmpGes;
                             }

@@ -56,7 +56,7 @@ namespace IxroRix.MuSor.Framework.Forms
                         {
                             case System.Windows.Forms.DialogResult.OK:
                                 {
-                                    Configuration.StoreLastFileFolder(folderBrowserDialog.SelectedPath.ToString());
+                                    Configuration.StoreLastFileFolder(folderBrowserDialog.SelectedPath);
 
                                     // This question is asked only when the list already has rows.
                                     // The default button is No, so by default new files are
@@ -156,7 +156,7 @@ namespace IxroRix.MuSor.Framework.Forms
                                                         // splits into "01", "Intro" and "mp3", and is
                                                         // rejoined as "01.Intro.". The trailing dot is then
                                                         // removed below, giving "01.Intro".
-                                                        String[] fileNameParts = information.Name.ToString().Split('.');
+                                                        String[] fileNameParts = information.Name.Split('.');
 
                                                         for (int i = 0; i < fileNameParts.Count(); i++)
                                                         {
@@ -687,7 +687,7 @@ namespace IxroRix.MuSor.Framework.Forms
                         {
                             case System.Windows.Forms.DialogResult.OK:
                                 {
-                                    Configuration.StoreLastFavFolder(folderBrowserDialog.SelectedPath.ToString());
+                                    Configuration.StoreLastFavFolder(folderBrowserDialog.SelectedPath);
 
                                     String isPath = folderBrowserDialog.SelectedPath;
                                     foreach (DataGridViewRow row in dgvFavorites.Rows)
@@ -701,13 +701,12 @@ namespace IxroRix.MuSor.Framework.Forms
 
                                         try
                                         {
-                                            String dgvPath = String.Empty;
                                             String theNewFile = String.Empty;
 
                                             // The source path is rebuilt from the folder (column
                                             // 2) and the name (column 1), with a lower-case ".mp3"
                                             // appended.
-                                            dgvPath = System.IO.Path.Combine(row.Cells[2].Value.ToString(), row.Cells[1].Value.ToString() + ".mp3");
+                                            String dgvPath = System.IO.Path.Combine(row.Cells[2].Value.ToString(), row.Cells[1].Value.ToString() + ".mp3");
                                             FileInfo fileinfo = new FileInfo(dgvPath);
 
                                             FileAttributes attributes = System.IO.File.GetAttributes(dgvPath);
@@ -931,13 +930,12 @@ namespace IxroRix.MuSor.Framework.Forms
                                     TimeSpan delLength =  TimeSpan.Parse(row.Cells[6].Value.ToString());
                                     _GesamtlaengeDgvFavorites -= delLength;
 
-                                    String convertedToTime = String.Empty;
                                     TimeSpan original = _GesamtlaengeDgvFavorites;
 
                                     // The " HH:mm:ss" format has a literal leading space and shows
                                     // only the time of day. A total of 25:30:00 becomes 2 Jan
                                     // 01:30 and is shown as " 01:30:00".
-                                    convertedToTime = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", default(DateTime) + original);
+                                    String convertedToTime = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", default(DateTime) + original);
                                     labelGesamtlaengeFavoriten.Text = convertedToTime;
                                 }
                                 else

@@ -494,16 +494,11 @@ namespace IxroRix.MuSor.Framework.Forms
 
                     try
                     {
-                        int s = 0;
-                        int h = 0;
-                        int d = 0;
+                        int h = dgvFiles.Rows[_PlayMp3FileIndex].Height;
+                        int d = dgvFiles.Height;
 
-                        h = Convert.ToInt32(dgvFiles.Rows[_PlayMp3FileIndex].Height);
-                        d = Convert.ToInt32(dgvFiles.Height);
-
-                        s = Convert.ToInt32(Math.Round(Convert.ToDecimal(d / h - 2), MidpointRounding.ToEven));
-                        // Centres the playing row. Integer division runs first, so Math.Round has
-                        // nothing left to round. Example: a grid 400 px high with 22 px rows gives
+                        int s = d / h - 2;
+                        // Centres the playing row. Example: a grid 400 px high with 22 px rows gives
                         // s = 400 / 22 - 2 = 16. For row 20, 20 - 16 > 0, so the first shown row
                         // is 20 - (16 - 8) = 12. Any index at or below s scrolls to the top. A row
                         // height of 0 throws, and the catch leaves the scroll position as it was.
@@ -599,8 +594,8 @@ namespace IxroRix.MuSor.Framework.Forms
                     audioFileReader.CurrentTime = TimeSpan.Zero;
                     try
                     {
-                        labelPlayTimeTotalMp3.Text = TimeSpan.FromTicks(audioFileReader.TotalTime.Ticks).Duration().ToString(@"hh\:mm\:ss");
-                        labelPlayTimeTotalPlayed.Text = TimeSpan.FromTicks(audioFileReader.CurrentTime.Ticks).Duration().ToString(@"hh\:mm\:ss");
+                        labelPlayTimeTotalMp3.Text = audioFileReader.TotalTime.Duration().ToString(@"hh\:mm\:ss");
+                        labelPlayTimeTotalPlayed.Text = audioFileReader.CurrentTime.Duration().ToString(@"hh\:mm\:ss");
                         trackBarPlayTime.Value = 0;
                     }
                     catch
@@ -807,14 +802,10 @@ namespace IxroRix.MuSor.Framework.Forms
 
                     try
                     {
-                        int s = 0;
-                        int h = 0;
-                        int d = 0;
+                        int h = dgvFiles.Rows[_PlayMp3FileIndex].Height;
+                        int d = dgvFiles.Height;
 
-                        h = Convert.ToInt32(dgvFiles.Rows[_PlayMp3FileIndex].Height);
-                        d = Convert.ToInt32(dgvFiles.Height);
-
-                        s = Convert.ToInt32(Math.Round(Convert.ToDecimal(d / h - 2), MidpointRounding.ToEven));
+                        int s = d / h - 2;
 
                         dgvFiles.FirstDisplayedScrollingRowIndex = _PlayMp3FileIndex - s > 0 ? _PlayMp3FileIndex - (s - (s / 2)) : 0;
                     }
@@ -919,7 +910,7 @@ namespace IxroRix.MuSor.Framework.Forms
                             {
                                 try
                                 {
-                                    labelPlayTimeTotalPlayed.Text = TimeSpan.FromTicks(audioFileReader.CurrentTime.Ticks).Duration().ToString(@"hh\:mm\:ss");
+                                    labelPlayTimeTotalPlayed.Text = audioFileReader.CurrentTime.Duration().ToString(@"hh\:mm\:ss");
                                 }
                                 catch
                                 {
@@ -937,13 +928,12 @@ namespace IxroRix.MuSor.Framework.Forms
                             {
                                 try
                                 {
-                                    string strTime = string.Empty;
                                     TimeSpan timeTick;
                                     string[] SplitTime;
                                     int intTime = 0;
 
-                                    timeTick = TimeSpan.FromTicks(audioFileReader.CurrentTime.Ticks);
-                                    strTime = timeTick.Duration().ToString(@"hh\:mm\:ss");
+                                    timeTick = audioFileReader.CurrentTime;
+                                    string strTime = timeTick.Duration().ToString(@"hh\:mm\:ss");
                                     SplitTime = strTime.Split(new string[] { ":" }, StringSplitOptions.None);
 
                                     // Turns the hh:mm:ss text back into whole seconds for the
@@ -975,7 +965,7 @@ namespace IxroRix.MuSor.Framework.Forms
                                     // Shows the remaining time. Duration() makes the span
                                     // positive, so a position past the end shows as the overshoot
                                     // and not as a negative value.
-                                    labelPlayTimeTotalMp3.Text = TimeSpan.FromTicks(audioFileReader.TotalTime.Ticks - audioFileReader.CurrentTime.Ticks).Duration().ToString(@"hh\:mm\:ss");
+                                    labelPlayTimeTotalMp3.Text = (audioFileReader.TotalTime - audioFileReader.CurrentTime).Duration().ToString(@"hh\:mm\:ss");
                                 }
                                 catch
                                 {
@@ -1185,14 +1175,10 @@ namespace IxroRix.MuSor.Framework.Forms
 
                                                     try
                                                     {
-                                                        int s = 0;
-                                                        int h = 0;
-                                                        int d = 0;
+                                                        int h = dgvFiles.Rows[_PlayMp3FileIndex].Height;
+                                                        int d = dgvFiles.Height;
 
-                                                        h = Convert.ToInt32(dgvFiles.Rows[_PlayMp3FileIndex].Height);
-                                                        d = Convert.ToInt32(dgvFiles.Height);
-
-                                                        s = Convert.ToInt32(Math.Round(Convert.ToDecimal(d / h - 2), MidpointRounding.ToEven));
+                                                        int s = d / h - 2;
 
                                                         dgvFiles.FirstDisplayedScrollingRowIndex = _PlayMp3FileIndex - s > 0 ? _PlayMp3FileIndex - (s - (s / 2)) : 0;
                                                     }
