@@ -21,7 +21,7 @@ namespace IxroRix.MuSor.Framework.Classes {
         /// <summary>
         /// <para xml:lang="de-DE">Nicht verwenden! Überbleibsel aus alten Zeiten.</para>
         /// </summary>
-        public string Ertelldatum { get; set; }
+        public string Erstelldatum { get; set; }
 
         /// <summary>
         /// <para xml:lang="de-DE">Nicht verwenden! Überbleibsel aus alten Zeiten.</para>
@@ -76,9 +76,7 @@ namespace IxroRix.MuSor.Framework.Classes {
             // must happen before this call, and ordering by them compares characters: "10" sorts
             // before "9".
             Groesse = groesse;
-            // The property is spelled Ertelldatum, unlike the parameter, so lookups by property
-            // name must use that spelling.
-            Ertelldatum = erstelldatum;
+            Erstelldatum = erstelldatum;
             Aenderungsdatum = aenderungsdatum;
             Laenge = laenge;
             Bitrate = bitrate;

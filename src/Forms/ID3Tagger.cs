@@ -168,7 +168,7 @@ namespace IxroRix.MuSor.Framework.Forms
                 if (MessageBox.Show("Wollen Sie die Änderungen wirklich zurücksetzen?", "IxroRix MusSor - ID3 Tagger", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
                     string ArtistOld = string.Empty;
-                    string TitlOld = string.Empty;
+                    string TitleOld = string.Empty;
                     string AlbumOld = string.Empty;
                     string TrackOld = string.Empty;
                     string GenreOld = string.Empty;
@@ -185,7 +185,7 @@ namespace IxroRix.MuSor.Framework.Forms
                         // previous row's tags. If a later tag read throws, the earlier fields keep
                         // their values and the rest stay empty.
                         ArtistOld = string.Empty;
-                        TitlOld = string.Empty;
+                        TitleOld = string.Empty;
                         AlbumOld = string.Empty;
                         TrackOld = string.Empty;
                         GenreOld = string.Empty;
@@ -198,7 +198,7 @@ namespace IxroRix.MuSor.Framework.Forms
                             // Same read and cleanup as in ID3Tagger_Shown, so a reset shows the
                             // values of the first load.
                             ArtistOld = mp3File.TagHandler.Artist.Replace("�", "");
-                            TitlOld = mp3File.TagHandler.Title.Replace("�", "");
+                            TitleOld = mp3File.TagHandler.Title.Replace("�", "");
                             AlbumOld = mp3File.TagHandler.Album.Replace("�", "");
                             TrackOld = mp3File.TagHandler.Track.Replace("�", "");
                             GenreOld = mp3File.TagHandler.Genre.Replace("�", "");
@@ -208,7 +208,7 @@ namespace IxroRix.MuSor.Framework.Forms
                         }
                         catch { }
                         dr.Cells["ColumnInterpret"].Value = ArtistOld;
-                        dr.Cells["ColumnTitel"].Value = TitlOld;
+                        dr.Cells["ColumnTitel"].Value = TitleOld;
                         dr.Cells["ColumnAlbum"].Value = AlbumOld;
                         dr.Cells["ColumnTrackNumber"].Value = TrackOld;
                         dr.Cells["ColumnGenre"].Value = GenreOld;
@@ -304,7 +304,7 @@ namespace IxroRix.MuSor.Framework.Forms
             try
             {
                 string ArtistOld = string.Empty;
-                string TitlOld = string.Empty;
+                string TitleOld = string.Empty;
                 string AlbumOld = string.Empty;
                 string TrackOld = string.Empty;
                 string GenreOld = string.Empty;
@@ -317,7 +317,7 @@ namespace IxroRix.MuSor.Framework.Forms
                 {
                     // Reset per item so one file's tags never fill the next row.
                     ArtistOld = string.Empty;
-                    TitlOld = string.Empty;
+                    TitleOld = string.Empty;
                     AlbumOld = string.Empty;
                     TrackOld = string.Empty;
                     GenreOld = string.Empty;
@@ -329,7 +329,7 @@ namespace IxroRix.MuSor.Framework.Forms
                     {
                         mp3File = new Mp3File(item.FullPfad);
                         ArtistOld = mp3File.TagHandler.Artist.Replace("�", "");
-                        TitlOld = mp3File.TagHandler.Title.Replace("�", "");
+                        TitleOld = mp3File.TagHandler.Title.Replace("�", "");
                         AlbumOld = mp3File.TagHandler.Album.Replace("�", "");
                         TrackOld = mp3File.TagHandler.Track.Replace("�", "");
                         GenreOld = mp3File.TagHandler.Genre.Replace("�", "");
@@ -341,7 +341,7 @@ namespace IxroRix.MuSor.Framework.Forms
                     // The argument order must match the designer's column order: #, MainAppId,
                     // Name, Pfad, FullPfad, then the eight tags. The number is taken before the
                     // add, so the rows get 1, 2, 3.
-                    dgvFiles.Rows.Add((dgvFiles.Rows.Count +1).ToString(), item.MainAppRowId.ToString(), item.Name, item.Pfad, item.FullPfad, ArtistOld, TitlOld, AlbumOld, TrackOld, GenreOld, CommentOld, YearOld, LyricsOld);
+                    dgvFiles.Rows.Add((dgvFiles.Rows.Count +1).ToString(), item.MainAppRowId.ToString(), item.Name, item.Pfad, item.FullPfad, ArtistOld, TitleOld, AlbumOld, TrackOld, GenreOld, CommentOld, YearOld, LyricsOld);
                 }
             }
             catch { }

@@ -118,8 +118,8 @@ namespace IxroRix.MuSor.Framework.Forms
                     // The click position is mapped onto the bar's range. For example, with width
                     // 200, X 50 and a range of 100, the value is 25, which gives a reader volume
                     // of 0.25.
-                    double cls = ((double)e.X / trackBarVolume.Width) * (trackBarVolume.Maximum - trackBarVolume.Minimum);
-                    float newvolume = (float)cls;
+                    double clickValue = ((double)e.X / trackBarVolume.Width) * (trackBarVolume.Maximum - trackBarVolume.Minimum);
+                    float newvolume = (float)clickValue;
                     // A pointer outside the bar gives a value outside Minimum..Maximum. The setter
                     // then throws, and the catch leaves the volume unchanged.
                     trackBarVolume.Value = (int)newvolume;
@@ -169,20 +169,20 @@ namespace IxroRix.MuSor.Framework.Forms
             {
                 // The click X is mapped to seconds. For example, with width 300, X 150 and Maximum
                 // 200, the result is 100 s.
-                double cls = ((double)e.X / trackBarPlayTime.Width) * trackBarPlayTime.Maximum;
+                double clickValue = ((double)e.X / trackBarPlayTime.Width) * trackBarPlayTime.Maximum;
 
                 if (e.X > (trackBarPlayTime.Width - 50))
                 {
-                    cls = ((e.X + 8d) / trackBarPlayTime.Width) * trackBarPlayTime.Maximum;
+                    clickValue = ((e.X + 8d) / trackBarPlayTime.Width) * trackBarPlayTime.Maximum;
                 }
 
-                if (cls > trackBarPlayTime.Maximum)
+                if (clickValue > trackBarPlayTime.Maximum)
                 {
-                    cls = trackBarPlayTime.Maximum;
+                    clickValue = trackBarPlayTime.Maximum;
                 }
 
                 // The seconds are truncated toward zero, so 99.8 becomes 99.
-                audioFileReader.CurrentTime = new TimeSpan(0, 0, (int)cls);
+                audioFileReader.CurrentTime = new TimeSpan(0, 0, (int)clickValue);
                 dgvFiles.Focus();
             }
             catch
@@ -283,7 +283,7 @@ namespace IxroRix.MuSor.Framework.Forms
 
                         // The first cell is the favourites count padded to five digits, so 7
                         // becomes "00007". Every entry gets a new GUID in the last cell.
-                        dgvFavorites.Rows.Add(dgvFavorites.Rows.Count.ToString().PadLeft(5, '0'), NeuFav.Name, NeuFav.Pfad, NeuFav.Groesse, NeuFav.Ertelldatum, NeuFav.Aenderungsdatum, NeuFav.Laenge, NeuFav.Bitrate, NeuFav.Interpret, NeuFav.Titel, NeuFav.Album, NeuFav.TrackNr, NeuFav.Genre, Guid.NewGuid().ToString());
+                        dgvFavorites.Rows.Add(dgvFavorites.Rows.Count.ToString().PadLeft(5, '0'), NeuFav.Name, NeuFav.Pfad, NeuFav.Groesse, NeuFav.Erstelldatum, NeuFav.Aenderungsdatum, NeuFav.Laenge, NeuFav.Bitrate, NeuFav.Interpret, NeuFav.Titel, NeuFav.Album, NeuFav.TrackNr, NeuFav.Genre, Guid.NewGuid().ToString());
 
                         // This key joins artist, title, album and genre with "|~|".
                         _favListe.Add(NeuFav.Interpret + "|~|" + NeuFav.Titel + "|~|" + NeuFav.Album + "|~|" + NeuFav.Genre);
@@ -387,8 +387,8 @@ namespace IxroRix.MuSor.Framework.Forms
             {
                 // The path is built the same way as for playback. "/select," makes the explorer
                 // open the folder with the file highlighted.
-                string exePath = dgvFiles.Rows[dgvFiles.CurrentRow.Index].Cells[2].Value.ToString() + @"\" + dgvFiles.Rows[dgvFiles.CurrentRow.Index].Cells[1].Value.ToString() + ".mp3";
-                System.Diagnostics.Process.Start("explorer.exe", "/select, \"" + exePath + "\"");
+                string mp3Path = dgvFiles.Rows[dgvFiles.CurrentRow.Index].Cells[2].Value.ToString() + @"\" + dgvFiles.Rows[dgvFiles.CurrentRow.Index].Cells[1].Value.ToString() + ".mp3";
+                System.Diagnostics.Process.Start("explorer.exe", "/select, \"" + mp3Path + "\"");
             }
             catch
             {
@@ -405,8 +405,8 @@ namespace IxroRix.MuSor.Framework.Forms
                     // While dragging, the same mapping as on mouse-down is applied. A drag past
                     // either end throws at the Value setter, so the volume stays at its last
                     // in-range value.
-                    double cls = ((double)e.X / trackBarVolume.Width) * (trackBarVolume.Maximum - trackBarVolume.Minimum);
-                    float newvolume = (float)cls;
+                    double clickValue = ((double)e.X / trackBarVolume.Width) * (trackBarVolume.Maximum - trackBarVolume.Minimum);
+                    float newvolume = (float)clickValue;
                     trackBarVolume.Value = (int)newvolume;
                     audioFileReader.Volume = newvolume / 100;
                 }
@@ -580,7 +580,7 @@ namespace IxroRix.MuSor.Framework.Forms
                 // The header order matches the cells written per row: 8 artist, 9 title, 10 album,
                 // 11 track, 12 genre, then folder\name.mp3. Fields are separated by semicolons and
                 // are not quoted.
-                string m3ulist = @"Interpret;Titel;Album;Track#;Genre;Datei-Pfad" + Environment.NewLine;
+                string csvList = @"Interpret;Titel;Album;Track#;Genre;Datei-Pfad" + Environment.NewLine;
 
                 SaveFileDialog saveFile = new SaveFileDialog();
                 saveFile.Filter = @"*.csv|*.csv";
@@ -594,14 +594,14 @@ namespace IxroRix.MuSor.Framework.Forms
                         {
                             // A row with a null cell throws, and that row is left out of the
                             // export without notice.
-                            m3ulist = m3ulist + row.Cells[8].Value.ToString() + ";" + row.Cells[9].Value.ToString() + ";" + row.Cells[10].Value.ToString() + ";" + row.Cells[11].Value.ToString() + ";" + row.Cells[12].Value.ToString() + ";" + row.Cells[2].Value.ToString() + @"\" + row.Cells[1].Value.ToString() + @".mp3" + Environment.NewLine;
+                            csvList = csvList + row.Cells[8].Value.ToString() + ";" + row.Cells[9].Value.ToString() + ";" + row.Cells[10].Value.ToString() + ";" + row.Cells[11].Value.ToString() + ";" + row.Cells[12].Value.ToString() + ";" + row.Cells[2].Value.ToString() + @"\" + row.Cells[1].Value.ToString() + @".mp3" + Environment.NewLine;
                         }
                         catch
                         {
                         }
                     }
 
-                    if (!SaveAsTxtFile(saveFile.FileName, m3ulist))
+                    if (!SaveAsTxtFile(saveFile.FileName, csvList))
                     {
                         MessageBox.Show("CSV Liste konnte nicht erstellt werden. Versuchen Sie es erneut", "IxroRix Musor 3.0", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
@@ -623,7 +623,7 @@ namespace IxroRix.MuSor.Framework.Forms
         {
             try
             {
-                string m3ulist = @"Interpret;Titel;Album;Track#;Genre;Datei-Pfad" + Environment.NewLine;
+                string csvList = @"Interpret;Titel;Album;Track#;Genre;Datei-Pfad" + Environment.NewLine;
 
                 SaveFileDialog saveFile = new SaveFileDialog();
                 saveFile.Filter = @"*.csv|*.csv";
@@ -637,14 +637,14 @@ namespace IxroRix.MuSor.Framework.Forms
                         {
                             // This uses the same column layout as the file-list export, read from
                             // the favourites grid.
-                            m3ulist = m3ulist + row.Cells[8].Value.ToString() + ";" + row.Cells[9].Value.ToString() + ";" + row.Cells[10].Value.ToString() + ";" + row.Cells[11].Value.ToString() + ";" + row.Cells[12].Value.ToString() + ";" + row.Cells[2].Value.ToString() + @"\" + row.Cells[1].Value.ToString() + @".mp3" + Environment.NewLine;
+                            csvList = csvList + row.Cells[8].Value.ToString() + ";" + row.Cells[9].Value.ToString() + ";" + row.Cells[10].Value.ToString() + ";" + row.Cells[11].Value.ToString() + ";" + row.Cells[12].Value.ToString() + ";" + row.Cells[2].Value.ToString() + @"\" + row.Cells[1].Value.ToString() + @".mp3" + Environment.NewLine;
                         }
                         catch
                         {
                         }
                     }
 
-                    if (!SaveAsTxtFile(saveFile.FileName, m3ulist))
+                    if (!SaveAsTxtFile(saveFile.FileName, csvList))
                     {
                         MessageBox.Show("CSV Liste konnte nicht erstellt werden. Versuchen Sie es erneut", "IxroRix Musor 3.0", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
@@ -693,11 +693,11 @@ namespace IxroRix.MuSor.Framework.Forms
         {
             try
             {
-                bool iIsPlaying = false;
+                bool isPlaying = false;
 
                 try
                 {
-                    iIsPlaying = (waveOutDevice.PlaybackState == PlaybackState.Playing);
+                    isPlaying = (waveOutDevice.PlaybackState == PlaybackState.Playing);
                 }
                 catch
                 {
@@ -887,7 +887,7 @@ namespace IxroRix.MuSor.Framework.Forms
                             soundVolume();
                             audioFileReader.CurrentTime = TimeSpan.FromTicks(lPos);
 
-                            if (iIsPlaying)
+                            if (isPlaying)
                             {
                                 waveOutDevice.Play();
                             }
@@ -982,7 +982,7 @@ namespace IxroRix.MuSor.Framework.Forms
                             soundVolume();
                             audioFileReader.CurrentTime = TimeSpan.FromTicks(lPos);
 
-                            if (iIsPlaying)
+                            if (isPlaying)
                             {
                                 waveOutDevice.Play();
                             }

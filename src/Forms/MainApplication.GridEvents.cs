@@ -25,10 +25,7 @@ namespace IxroRix.MuSor.Framework.Forms
         /// </summary>
         private void dgvFiles_KeyDown(object sender, KeyEventArgs e)
         {
-            string keyEvent = string.Empty;
-            string IndexStuff = e.KeyData.ToString().Replace(", ", " | ");
-
-            #region >>>>>>>SuppressAndHandledKeys
+            #region Suppress and handled keys
 
             if (e.Control && e.KeyCode == (Keys.Down) ||
                 e.Control && e.KeyCode == (Keys.Up))
@@ -41,7 +38,7 @@ namespace IxroRix.MuSor.Framework.Forms
                 catch { }
             }
 
-            #endregion < < < < < < Suppress And Handled Keys
+            #endregion
 
             // KeyData carries the modifier bits, so this matches Enter only when no Ctrl, Shift or
             // Alt is held. Ctrl+Enter falls through to the favourites branch below, which tests
@@ -281,7 +278,7 @@ namespace IxroRix.MuSor.Framework.Forms
                                               Mp3File.Name,
                                               Mp3File.Pfad,
                                               Mp3File.Groesse,
-                                              Mp3File.Ertelldatum,
+                                              Mp3File.Erstelldatum,
                                               Mp3File.Aenderungsdatum,
                                               Mp3FileDuration,
                                               Mp3File.Bitrate,
@@ -891,7 +888,7 @@ namespace IxroRix.MuSor.Framework.Forms
                                           Mp3File.Name,
                                           Mp3File.Pfad,
                                           Mp3File.Groesse,
-                                          Mp3File.Ertelldatum,
+                                          Mp3File.Erstelldatum,
                                           Mp3File.Aenderungsdatum,
                                           Mp3FileDuration,
                                           Mp3File.Bitrate,
@@ -1086,7 +1083,7 @@ namespace IxroRix.MuSor.Framework.Forms
                                                 Mp3File.Name,
                                                 Mp3File.Pfad,
                                                 Mp3File.Groesse,
-                                                Mp3File.Ertelldatum,
+                                                Mp3File.Erstelldatum,
                                                 Mp3File.Aenderungsdatum,
                                                 Mp3File.Laenge,
                                                 Mp3File.Bitrate,

@@ -901,7 +901,7 @@ namespace IxroRix.MuSor.Framework.Forms
                                                          dgvMp3file.Name,
                                                          dgvMp3file.Pfad,
                                                          dgvMp3file.Groesse,
-                                                         dgvMp3file.Ertelldatum,
+                                                         dgvMp3file.Erstelldatum,
                                                          dgvMp3file.Aenderungsdatum,
                                                          dgvMp3file.Laenge,
                                                          dgvMp3file.Bitrate,

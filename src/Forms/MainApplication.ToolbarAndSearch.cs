@@ -689,7 +689,7 @@ namespace IxroRix.MuSor.Framework.Forms
                                 {
                                     Configuration.StoreLastFavFolder(folderBrowserDialog.SelectedPath);
 
-                                    String isPath = folderBrowserDialog.SelectedPath;
+                                    String targetFolder = folderBrowserDialog.SelectedPath;
                                     foreach (DataGridViewRow row in dgvFavorites.Rows)
                                     {
                                         try
@@ -716,14 +716,14 @@ namespace IxroRix.MuSor.Framework.Forms
                                             // count: 12 favourites from 1 give "01 - Name.mp3" to
                                             // "12 - Name.mp3"; starting at 95 they run from "95"
                                             // to "106", the last ones wider than the padding.
-                                            theNewFile = nr == 0 ? System.IO.Path.Combine(isPath, row.Cells[1].Value.ToString() + ".mp3") : System.IO.Path.Combine(isPath, nr.ToString().PadLeft( dgvFavorites.Rows.Count.ToString().Length, '0') + " - " + row.Cells[1].Value.ToString() + ".mp3");
+                                            theNewFile = nr == 0 ? System.IO.Path.Combine(targetFolder, row.Cells[1].Value.ToString() + ".mp3") : System.IO.Path.Combine(targetFolder, nr.ToString().PadLeft( dgvFavorites.Rows.Count.ToString().Length, '0') + " - " + row.Cells[1].Value.ToString() + ".mp3");
                                             // An existing file with the target name is
                                             // overwritten.
                                             System.IO.File.Copy(dgvPath, theNewFile,true  );
 
                                             // From here on, the row's folder and name point at the
                                             // copy in the target folder.
-                                            dgvFavorites.Rows[row.Index].Cells[2].Value = isPath;
+                                            dgvFavorites.Rows[row.Index].Cells[2].Value = targetFolder;
                                             dgvFavorites.Rows[row.Index].Cells[1].Value = System.IO.Path.GetFileNameWithoutExtension(theNewFile);
 
                                             // The source file's attributes, read before the copy,
@@ -772,7 +772,7 @@ namespace IxroRix.MuSor.Framework.Forms
                                     {
                                         if (checkBoxM3u.CheckState == CheckState.Checked)
                                         {
-                                            createM3U(isPath, thePlaylist);
+                                            createM3U(targetFolder, thePlaylist);
                                         }
 
                                     }
@@ -852,7 +852,7 @@ namespace IxroRix.MuSor.Framework.Forms
 
                                 // The track goes back to the file list with the music icon and a
                                 // new Guid, so it never shares an id with its favourites row.
-                                _theFileTable.Rows.Add(new Object[] { Resources.MusicIcon, mp3File.Name, mp3File.Pfad, mp3File.Groesse, mp3File.Ertelldatum, mp3File.Aenderungsdatum, mp3File.Laenge, mp3File.Bitrate, mp3File.Interpret, mp3File.Titel, mp3File.Album, mp3File.TrackNr, mp3File.Genre, Guid.NewGuid().ToString() });
+                                _theFileTable.Rows.Add(new Object[] { Resources.MusicIcon, mp3File.Name, mp3File.Pfad, mp3File.Groesse, mp3File.Erstelldatum, mp3File.Aenderungsdatum, mp3File.Laenge, mp3File.Bitrate, mp3File.Interpret, mp3File.Titel, mp3File.Album, mp3File.TrackNr, mp3File.Genre, Guid.NewGuid().ToString() });
                                 // The _dateiListe entry is artist, title, album and genre joined
                                 // by "|~|".
                                 _dateiListe.Add(mp3File.Interpret + "|~|" + mp3File.Titel + "|~|" + mp3File.Album + "|~|" + mp3File.Genre);

@@ -1315,7 +1315,7 @@ namespace IxroRix.MuSor.Framework.Forms
         }
         #endregion
 
-        #region Datragop Favorite list
+        #region Drag and drop: favourites list
 
         private void dgvFavorites_DragEnter(object sender, DragEventArgs e)
         {
@@ -1351,7 +1351,7 @@ namespace IxroRix.MuSor.Framework.Forms
         #endregion
 
 
-        #region Datragop Favorite drag and drop
+        #region Drag and drop: favourites drop
         /// <summary>
         /// Handles both kinds of drop on the favourites grid: a dgvMp3File payload appends a new
         /// row, and a DataGridViewRow payload moves an existing row. In demo mode a drop is
@@ -1378,7 +1378,7 @@ namespace IxroRix.MuSor.Framework.Forms
                                 mp3TempInsert.Name,
                                 mp3TempInsert.Pfad,
                                 mp3TempInsert.Groesse,
-                                mp3TempInsert.Ertelldatum,
+                                mp3TempInsert.Erstelldatum,
                                 mp3TempInsert.Aenderungsdatum,
                                 mp3TempInsert.Laenge,
                                 mp3TempInsert.Bitrate,
@@ -1460,7 +1460,7 @@ namespace IxroRix.MuSor.Framework.Forms
                             mp3TempInsert.Name,
                             mp3TempInsert.Pfad,
                             mp3TempInsert.Groesse,
-                            mp3TempInsert.Ertelldatum,
+                            mp3TempInsert.Erstelldatum,
                             mp3TempInsert.Aenderungsdatum,
                             mp3TempInsert.Laenge,
                             mp3TempInsert.Bitrate,
@@ -1502,13 +1502,13 @@ namespace IxroRix.MuSor.Framework.Forms
 
             try
             {
-                foreach (DataGridViewRow rowRows in dgvFavorites.Rows)
+                foreach (DataGridViewRow favoriteRow in dgvFavorites.Rows)
                 {
                     try
                     {
                         // Renumbers cell 0 from the current position, for example index 12 becomes
                         // "00012", so the numbers stay in order after a move.
-                        dgvFavorites.Rows[rowRows.Index].Cells[0].Value = rowRows.Index.ToString().PadLeft(5, '0');
+                        dgvFavorites.Rows[favoriteRow.Index].Cells[0].Value = favoriteRow.Index.ToString().PadLeft(5, '0');
 
                     }
                     catch
