@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using MouseKeyboardActivityMonitor;
 using NAudio.Wave;
 using System.Threading;
 using IxroRix.MuSor.Framework.Classes;
-using Id3Lib;
 using Mp3Lib;
 using IxroRix.MuSor.Framework.Functions;
-using IxroRixID3Tag;
 
 namespace IxroRix.MuSor.Framework.Forms
 {

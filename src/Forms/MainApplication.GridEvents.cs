@@ -10,7 +10,6 @@ using Mp3Lib;
 using System.Threading;
 using IxroRix.MuSor.Framework.Properties;
 using IxroRix.MuSor.Framework.Classes;
-using NAudio.Wave;
 
 namespace IxroRix.MuSor.Framework.Forms
 {

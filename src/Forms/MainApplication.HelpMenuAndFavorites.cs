@@ -14,7 +14,6 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
-using Mp3Lib;
 
 namespace IxroRix.MuSor.Framework.Forms
 {

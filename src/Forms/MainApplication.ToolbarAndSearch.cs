@@ -3,17 +3,13 @@ using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using System.Threading;
-using NAudio.Wave;
 using IxroRixID3Tag;
 using System.Data;
 using IxroRix.MuSor.Framework.Functions;
-using Id3Lib;
 using System.Linq;
-using Mp3Lib;
 using System.Collections.Generic;
 using IxroRix.MuSor.Framework.Classes;
 using System.Drawing;
-using System.Data.OleDb;
 using IxroRix.MuSor.Framework.Properties;
 
 namespace IxroRix.MuSor.Framework.Forms
