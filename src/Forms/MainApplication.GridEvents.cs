@@ -955,7 +955,6 @@ namespace IxroRix.MuSor.Framework.Forms
 
                 foreach (DataGridViewRow item in dgvFavorites.SelectedRows)
                 {
-                    var currentItem = item;
                     dgvFavorites.ClearSelection();
                     break;
                 }
@@ -1010,7 +1009,6 @@ namespace IxroRix.MuSor.Framework.Forms
 
                 foreach (DataGridViewRow item in dgvFavorites.SelectedRows)
                 {
-                    var currentItem = item;
                     dgvFavorites.ClearSelection();
                     break;
                 }
