@@ -201,7 +201,7 @@ namespace IxroRix.MuSor.Framework.Forms
 
                     foreach (DataGridViewRow dgv in dgvFiles.SelectedRows)
                     {
-                        dgvMp3File Mp3File = new dgvMp3File(dgvFiles.Rows[dgv.Index].Cells[1].Value.ToString(),
+                        dgvMp3File mp3Row = new dgvMp3File(dgvFiles.Rows[dgv.Index].Cells[1].Value.ToString(),
                                                            dgvFiles.Rows[dgv.Index].Cells[2].Value.ToString(),
                                                            dgvFiles.Rows[dgv.Index].Cells[3].Value.ToString(),
                                                            dgvFiles.Rows[dgv.Index].Cells[4].Value.ToString(),
@@ -222,8 +222,7 @@ namespace IxroRix.MuSor.Framework.Forms
                             {
                                 try
                                 {
-                                    NAudio.Wave.Mp3FileReader audioFile = null;
-                                    audioFile = new NAudio.Wave.Mp3FileReader(dgvFiles.Rows[dgv.Index].Cells[2].Value.ToString() + "\\" +
+                                    NAudio.Wave.Mp3FileReader audioFile = new NAudio.Wave.Mp3FileReader(dgvFiles.Rows[dgv.Index].Cells[2].Value.ToString() + "\\" +
                                                                      dgvFiles.Rows[dgv.Index].Cells[1].Value.ToString() + ".mp3");
                                     Application.DoEvents();
                                     Thread.Sleep(1);
@@ -252,11 +251,9 @@ namespace IxroRix.MuSor.Framework.Forms
                                 TimeSpan Mp3FileLaenge = TimeSpan.Parse(Mp3FileDuration);
                                 _GesamtlaengeDgvFavorites = _GesamtlaengeDgvFavorites + Mp3FileLaenge;
 
-                                TimeSpan GesamtLaengeMp3 = _GesamtlaengeDgvFavorites;
                                 // HH wraps at 24 hours, so a favourites total of 25 hours shows as
                                 // " 01:00:00".
-                                string labelStringGesamtlaenge = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", default(DateTime) + GesamtLaengeMp3);
-                                labelGesamtlaengeFavoriten.Text = labelStringGesamtlaenge;
+                                labelGesamtlaengeFavoriten.Text = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", default(DateTime) + _GesamtlaengeDgvFavorites);
                             }
                             else
                             {
@@ -274,18 +271,18 @@ namespace IxroRix.MuSor.Framework.Forms
                         // "00012". Every move between the lists gives the row a fresh GUID in
                         // column 13.
                         _theFavTable.Rows.Add(dgvFavorites.Rows.Count.ToString().PadLeft(5, '0'),
-                                              Mp3File.Name,
-                                              Mp3File.Pfad,
-                                              Mp3File.Groesse,
-                                              Mp3File.Erstelldatum,
-                                              Mp3File.Aenderungsdatum,
+                                              mp3Row.Name,
+                                              mp3Row.Pfad,
+                                              mp3Row.Groesse,
+                                              mp3Row.Erstelldatum,
+                                              mp3Row.Aenderungsdatum,
                                               Mp3FileDuration,
-                                              Mp3File.Bitrate,
-                                              Mp3File.Interpret,
-                                              Mp3File.Titel,
-                                              Mp3File.Album,
-                                              Mp3File.TrackNr,
-                                              Mp3File.Genre,
+                                              mp3Row.Bitrate,
+                                              mp3Row.Interpret,
+                                              mp3Row.Titel,
+                                              mp3Row.Album,
+                                              mp3Row.TrackNr,
+                                              mp3Row.Genre,
                                               Guid.NewGuid().ToString());
 
                         dgvFavorites.DataSource = _theFavTable;
@@ -828,7 +825,7 @@ namespace IxroRix.MuSor.Framework.Forms
 
                 foreach (DataGridViewRow dgv in dgvFiles.SelectedRows)
                 {
-                    dgvMp3File Mp3File = new dgvMp3File(dgvFiles.Rows[dgv.Index].Cells[1].Value.ToString(),
+                    dgvMp3File mp3Row = new dgvMp3File(dgvFiles.Rows[dgv.Index].Cells[1].Value.ToString(),
                                                        dgvFiles.Rows[dgv.Index].Cells[2].Value.ToString(),
                                                        dgvFiles.Rows[dgv.Index].Cells[3].Value.ToString(),
                                                        dgvFiles.Rows[dgv.Index].Cells[4].Value.ToString(),
@@ -849,8 +846,7 @@ namespace IxroRix.MuSor.Framework.Forms
                         {
                             try
                             {
-                                NAudio.Wave.Mp3FileReader audioFile = null;
-                                audioFile = new NAudio.Wave.Mp3FileReader(dgvFiles.Rows[dgv.Index].Cells[2].Value.ToString() + "\\" +
+                                NAudio.Wave.Mp3FileReader audioFile = new NAudio.Wave.Mp3FileReader(dgvFiles.Rows[dgv.Index].Cells[2].Value.ToString() + "\\" +
                                                                  dgvFiles.Rows[dgv.Index].Cells[1].Value.ToString() + ".mp3");
                                 Application.DoEvents();
                                 Thread.Sleep(1);
@@ -868,9 +864,7 @@ namespace IxroRix.MuSor.Framework.Forms
                             TimeSpan Mp3FileLaenge = TimeSpan.Parse(Mp3FileDuration);
                             _GesamtlaengeDgvFavorites = _GesamtlaengeDgvFavorites + Mp3FileLaenge;
 
-                            TimeSpan GesamtLaengeMp3 = _GesamtlaengeDgvFavorites;
-                            string labelStringGesamtlaenge = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", default(DateTime) + GesamtLaengeMp3);
-                            labelGesamtlaengeFavoriten.Text = labelStringGesamtlaenge;
+                            labelGesamtlaengeFavoriten.Text = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", default(DateTime) + _GesamtlaengeDgvFavorites);
                         }
                         else
                         {
@@ -884,18 +878,18 @@ namespace IxroRix.MuSor.Framework.Forms
                     }
 
                     _theFavTable.Rows.Add(dgvFavorites.Rows.Count.ToString().PadLeft(5, '0'),
-                                          Mp3File.Name,
-                                          Mp3File.Pfad,
-                                          Mp3File.Groesse,
-                                          Mp3File.Erstelldatum,
-                                          Mp3File.Aenderungsdatum,
+                                          mp3Row.Name,
+                                          mp3Row.Pfad,
+                                          mp3Row.Groesse,
+                                          mp3Row.Erstelldatum,
+                                          mp3Row.Aenderungsdatum,
                                           Mp3FileDuration,
-                                          Mp3File.Bitrate,
-                                          Mp3File.Interpret,
-                                          Mp3File.Titel,
-                                          Mp3File.Album,
-                                          Mp3File.TrackNr,
-                                          Mp3File.Genre,
+                                          mp3Row.Bitrate,
+                                          mp3Row.Interpret,
+                                          mp3Row.Titel,
+                                          mp3Row.Album,
+                                          mp3Row.TrackNr,
+                                          mp3Row.Genre,
                                           Guid.NewGuid().ToString());
 
                     dgvFavorites.DataSource = _theFavTable;
@@ -1059,8 +1053,7 @@ namespace IxroRix.MuSor.Framework.Forms
                     try
                     {
 
-                        dgvMp3File Mp3File = null;
-                        Mp3File = new dgvMp3File(dgvFavorites.Rows[dgv.Index].Cells[1].Value.ToString(),
+                        dgvMp3File mp3Row = new dgvMp3File(dgvFavorites.Rows[dgv.Index].Cells[1].Value.ToString(),
                                                            dgvFavorites.Rows[dgv.Index].Cells[2].Value.ToString(),
                                                            dgvFavorites.Rows[dgv.Index].Cells[3].Value.ToString(),
                                                            dgvFavorites.Rows[dgv.Index].Cells[4].Value.ToString(),
@@ -1077,29 +1070,29 @@ namespace IxroRix.MuSor.Framework.Forms
                         // table held its position stamp. Columns 1 to 12 have the same layout in
                         // both tables, and column 13 gets a new GUID.
                         _theFileTable.Rows.Add(IxroRix.MuSor.Framework.Properties.Resources.MusicIcon,
-                                                Mp3File.Name,
-                                                Mp3File.Pfad,
-                                                Mp3File.Groesse,
-                                                Mp3File.Erstelldatum,
-                                                Mp3File.Aenderungsdatum,
-                                                Mp3File.Laenge,
-                                                Mp3File.Bitrate,
-                                                Mp3File.Interpret,
-                                                Mp3File.Titel,
-                                                Mp3File.Album,
-                                                Mp3File.TrackNr,
-                                                Mp3File.Genre,
+                                                mp3Row.Name,
+                                                mp3Row.Pfad,
+                                                mp3Row.Groesse,
+                                                mp3Row.Erstelldatum,
+                                                mp3Row.Aenderungsdatum,
+                                                mp3Row.Laenge,
+                                                mp3Row.Bitrate,
+                                                mp3Row.Interpret,
+                                                mp3Row.Titel,
+                                                mp3Row.Album,
+                                                mp3Row.TrackNr,
+                                                mp3Row.Genre,
                                                 Guid.NewGuid().ToString());
 
                         // Joins four tag fields with "|~|". Artist "A", title "B", album "C" and
                         // genre "D" give "A|~|B|~|C|~|D".
-                        _dateiListe.Add(Mp3File.Interpret + "|~|" + Mp3File.Titel + "|~|" + Mp3File.Album + "|~|" + Mp3File.Genre);
+                        _dateiListe.Add(mp3Row.Interpret + "|~|" + mp3Row.Titel + "|~|" + mp3Row.Album + "|~|" + mp3Row.Genre);
                         dgvFiles.DataSource = _theFileTable;
 
                         // The table row is found by the GUID in column 13, as the grid may be
                         // sorted or show a search.
                         this._theFavTable.Rows.Remove(_theFavTable.Rows.Cast<DataRow>().Single(row => row[13].Equals(dgv.Cells[13].Value)));
-                        Mp3File = null;
+                        mp3Row = null;
                     }
                     catch
                     {

@@ -517,11 +517,7 @@ namespace IxroRix.MuSor.Framework.Forms
                                 //berechne Gesamtlänge
                                 _GesamtlaengeDgvFavorites = TimeSpan.Zero;
 
-                                TimeSpan tmp_gesamtlaeng = _GesamtlaengeDgvFavorites;
-
-                                string tmpGesamtlaenge = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", new DateTime() + tmp_gesamtlaeng);
-
-                                labelGesamtlaengeFavoriten.Text = tmpGesamtlaenge;
+                                labelGesamtlaengeFavoriten.Text = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", new DateTime() + _GesamtlaengeDgvFavorites);
 
                                 labelGesamtlaengeFavoriten.Text = "Gesamtlänge: 00:00:00";
                             }
@@ -1017,10 +1013,7 @@ namespace IxroRix.MuSor.Framework.Forms
                                 _GesamtlaengeDgvFavorites -= gesLaenge;
 
 
-                                TimeSpan tmp_gesamtlaeng = _GesamtlaengeDgvFavorites;
-                                string tmpGes = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", new DateTime() + tmp_gesamtlaeng);
-
-                                labelGesamtlaengeFavoriten.Text = tmpGes;
+                                labelGesamtlaengeFavoriten.Text = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", new DateTime() + _GesamtlaengeDgvFavorites);
                             }
                             else
                             {

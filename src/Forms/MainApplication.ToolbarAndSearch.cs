@@ -428,10 +428,8 @@ namespace IxroRix.MuSor.Framework.Forms
                                         // overwritten at once with the fixed "00:00:00", which is
                                         // what the label shows.
                                         _GesamtlaengeDgvFavorites = new TimeSpan ();
-                                        TimeSpan original = _GesamtlaengeDgvFavorites;
 
-                                        String convertedToTime = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", default(DateTime) + original);
-                                        labelGesamtlaengeFavoriten.Text = convertedToTime;
+                                        labelGesamtlaengeFavoriten.Text = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", default(DateTime) + _GesamtlaengeDgvFavorites);
                                         labelGesamtlaengeFavoriten.Text = "Gesamtlänge: 00:00:00";
                                     }
                                     catch 
@@ -791,10 +789,8 @@ namespace IxroRix.MuSor.Framework.Forms
                                                     {
 
                                                         _GesamtlaengeDgvFavorites = new TimeSpan();
-                                                        TimeSpan original = _GesamtlaengeDgvFavorites;
 
-                                                        String convertedToTime = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", default(DateTime) + original);
-                                                        labelGesamtlaengeFavoriten.Text = convertedToTime;
+                                                        labelGesamtlaengeFavoriten.Text = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", default(DateTime) + _GesamtlaengeDgvFavorites);
 
                                                         labelGesamtlaengeFavoriten.Text = "Gesamtlänge: 00:00:00";
                                                     }
@@ -926,13 +922,10 @@ namespace IxroRix.MuSor.Framework.Forms
                                     TimeSpan delLength =  TimeSpan.Parse(row.Cells[6].Value.ToString());
                                     _GesamtlaengeDgvFavorites -= delLength;
 
-                                    TimeSpan original = _GesamtlaengeDgvFavorites;
-
                                     // The " HH:mm:ss" format has a literal leading space and shows
                                     // only the time of day. A total of 25:30:00 becomes 2 Jan
                                     // 01:30 and is shown as " 01:30:00".
-                                    String convertedToTime = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", default(DateTime) + original);
-                                    labelGesamtlaengeFavoriten.Text = convertedToTime;
+                                    labelGesamtlaengeFavoriten.Text = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", default(DateTime) + _GesamtlaengeDgvFavorites);
                                 }
                                 else
                                 {
