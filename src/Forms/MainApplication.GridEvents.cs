@@ -113,8 +113,7 @@ namespace IxroRix.MuSor.Framework.Forms
                         // Convert.ToInt32 rounds to the nearest second, with halves going to even:
                         // 215.6 s gives 216 and 214.5 s gives 214. The track bar therefore counts
                         // whole seconds.
-                        var secondsCounter = Convert.ToInt32(this.audioFileReader.TotalTime.TotalSeconds);
-                        trackBarPlayTime.Maximum = secondsCounter;
+                        trackBarPlayTime.Maximum = Convert.ToInt32(this.audioFileReader.TotalTime.TotalSeconds);
 
                         buttonPlayPause.Image = Resources.PauseButton;
 
@@ -532,8 +531,7 @@ namespace IxroRix.MuSor.Framework.Forms
                 waveOutDevice.Play();
 
                 trackBarPlayTime.Minimum = 0;
-                var secondsCounter = Convert.ToInt32(this.audioFileReader.TotalTime.TotalSeconds);
-                trackBarPlayTime.Maximum = secondsCounter;
+                trackBarPlayTime.Maximum = Convert.ToInt32(this.audioFileReader.TotalTime.TotalSeconds);
 
                 buttonPlayPause.Image = Resources.PauseButton;
 

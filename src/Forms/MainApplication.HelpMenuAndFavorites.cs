@@ -381,8 +381,6 @@ namespace IxroRix.MuSor.Framework.Forms
                             // without extension) plus ".mp3".
                             string currentMp3File = Path.Combine(row.Cells[2].Value.ToString(), row.Cells[1].Value.ToString() + ".mp3");
 
-                            FileInfo currMp3FileInfo = new System.IO.FileInfo(currentMp3File);
-
                             // The attributes are read before the move and written back to the new
                             // file afterwards.
                             FileAttributes fa = File.GetAttributes(currentMp3File);
@@ -574,7 +572,7 @@ namespace IxroRix.MuSor.Framework.Forms
                             {
                                 // The total is reset right before the rows are summed again, so
                                 // repeated calls do not add up twice.
-                                _GesamtlaengeDgvFavorites = new System.TimeSpan(0);
+                                _GesamtlaengeDgvFavorites = TimeSpan.Zero;
                                 try
                                 {
                                     foreach (DataGridViewRow row in dgvFavorites.Rows)

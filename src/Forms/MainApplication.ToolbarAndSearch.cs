@@ -427,7 +427,7 @@ namespace IxroRix.MuSor.Framework.Forms
                                         // The total is reset to zero. The formatted text is
                                         // overwritten at once with the fixed "00:00:00", which is
                                         // what the label shows.
-                                        _GesamtlaengeDgvFavorites = new TimeSpan ();
+                                        _GesamtlaengeDgvFavorites = TimeSpan.Zero;
 
                                         labelGesamtlaengeFavoriten.Text = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", default(DateTime) + _GesamtlaengeDgvFavorites);
                                         labelGesamtlaengeFavoriten.Text = "Gesamtlänge: 00:00:00";
@@ -701,8 +701,6 @@ namespace IxroRix.MuSor.Framework.Forms
                                             // 2) and the name (column 1), with a lower-case ".mp3"
                                             // appended.
                                             String dgvPath = System.IO.Path.Combine(row.Cells[2].Value.ToString(), row.Cells[1].Value.ToString() + ".mp3");
-                                            FileInfo fileinfo = new FileInfo(dgvPath);
-
                                             FileAttributes attributes = System.IO.File.GetAttributes(dgvPath);
 
                                             // With nr 0 the file keeps its plain name. Otherwise
@@ -788,7 +786,7 @@ namespace IxroRix.MuSor.Framework.Forms
                                                     try
                                                     {
 
-                                                        _GesamtlaengeDgvFavorites = new TimeSpan();
+                                                        _GesamtlaengeDgvFavorites = TimeSpan.Zero;
 
                                                         labelGesamtlaengeFavoriten.Text = "Gesamtlänge: " + string.Format("{0: HH:mm:ss}", default(DateTime) + _GesamtlaengeDgvFavorites);
 
